@@ -25,7 +25,7 @@ namespace VALSANO.FuzzyDupesNet
             char copy0 = '|', code;
             int copy = 1;
          
-            name = name.ToUpper();
+            name = new string(name.ToUpper().ToCharArray());   // a copy: the codes below are written into it
             // Length stays at least 1, so "SSS" becomes "S".
             while(name.Length > 1 && name.Substring(name.Length - 1,1) == "S")             //' Remove trailing Ss...
             {
