@@ -74,7 +74,7 @@ namespace FuzzyDupes
                     Conn.Close();
                 }
                 catch { }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(Conn);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(Conn)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Conn);
                 Conn = null;
             }
         }

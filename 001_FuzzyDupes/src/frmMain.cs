@@ -1,4 +1,5 @@
 using VALSANO.GridMain;
+using VALSANO.FuzzyDupesNet;
 using FuzzyDupes.Properties;
 using System;
 using System.Data;
@@ -2728,7 +2729,7 @@ namespace FuzzyDupes
 			ShowStatus(Resources.Status_Unassign, true);
 
 			var Enum = new clsGridRowEnumerator();
-			Enum.InitRead(GRDDupes, clsGridRowEnumerator.GridReaderModes.SelectedRows);
+			Enum.InitRead(GRDDupes, clsGridRowEnumerator.GridReaderModes.SelectedRecords);
 			while(!Enum.EOF) {
 				System.Data.DataRow R = Enum.Read();
 				// A new unique group key moves each selected row into its own group. That removes
@@ -4382,7 +4383,7 @@ namespace FuzzyDupes
 			
 			try {
 				var Enum = new clsGridRowEnumerator();
-				Enum.InitRead(GRDDupes, clsGridRowEnumerator.GridReaderModes.AllRows);
+				Enum.InitRead(GRDDupes, clsGridRowEnumerator.GridReaderModes.AllRecords);
 				while(!Enum.EOF) {
 					System.Data.DataRow R = Enum.Read();
 					// Match and merge results have no delete flag, so those rows are skipped

@@ -600,7 +600,7 @@ namespace FuzzyDupes
 
         private void cmdHelp_Click(object sender, EventArgs e)
         {
-            KS.Common.modHelp.ShowHelp(modHelp.HelpKeys.CTX_NormalizeEditor);
+            modHelp.ShowHelp(modHelp.HelpKeys.CTX_NormalizeEditor);
         }
 
         /// <summary>

@@ -538,31 +538,31 @@ namespace FuzzyDupes
 		{
 			switch (pProject.UDB.dbType)
 			{
-				case UniversalDB.DBFTypes.ACCESS:
+				case UniversalDB.DBFTypes.DBFTypeAccess:
 					cboDataSource.SelectedIndex = 0;
 					break;
-				case UniversalDB.DBFTypes.MSDE:
+				case UniversalDB.DBFTypes.DBFTypeMSSqlServer:
 					cboDataSource.SelectedIndex = 1;
 					break;
-				case UniversalDB.DBFTypes.Excel:
+				case UniversalDB.DBFTypes.DBFTypeExcel:
 					cboDataSource.SelectedIndex = 2;
 					break;
-				case UniversalDB.DBFTypes.TEXT:
+				case UniversalDB.DBFTypes.DBFTypeText:
 					cboDataSource.SelectedIndex = 3;
 					break;
-				case UniversalDB.DBFTypes.Outlook:
+				case UniversalDB.DBFTypes.DBFTypeOutlook:
 					cboDataSource.SelectedIndex = 4;
 					break;
-				case UniversalDB.DBFTypes.Wab:
+				case UniversalDB.DBFTypes.DBFTypeWAB:
 					cboDataSource.SelectedIndex = 5;
 					break;
-				case UniversalDB.DBFTypes.Sharepoint:
+				case UniversalDB.DBFTypes.DBFSharePoint:
 					cboDataSource.SelectedIndex = 6;
 					break;
-				case UniversalDB.DBFTypes.Bulkmailer:
+				case UniversalDB.DBFTypes.DBFBulkMailer3:
 					cboDataSource.SelectedIndex = 7;
 					break;
-				case UniversalDB.DBFTypes.DATALINK:
+				case UniversalDB.DBFTypes.DBFTypeDatalink:
 					cboDataSource.SelectedIndex = 8;
 					break;
 				// Unknown database types fall back to the first entry.
@@ -947,7 +947,7 @@ namespace FuzzyDupes
 		/// </summary>
 		private void SetOutlookStandardFields()
 		{
-			//Standard parameters:  FieldName, DupeSearch, Cluster, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
+			//Standard parameters:  FieldName, Cluster, DupeSearch, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
 			pProject.CollFields.Add("Email", true, true, 1.0, false, true, "EMAIL", "", "");
 			pProject.CollFields.Add("DisplayName",true, true, 1.0, false, true, "FULLNAME", "COMPANYBRANCH", "");	
 			pProject.CollFields.Add("Title",false, true, 1.0, false, true, "TITLE", "", "");	
@@ -979,7 +979,7 @@ namespace FuzzyDupes
 		/// </summary>
 		private void SetWabStandardFields()
 		{
-			//Standard parameters:  FieldName, DupeSearch, Cluster, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
+			//Standard parameters:  FieldName, Cluster, DupeSearch, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
 			pProject.CollFields.Add("Email", true, true, 1.0, false, true, "EMAIL", "", "");
 			pProject.CollFields.Add("DisplayName",true, true, 1.0, false, true, "FULLNAME", "COMPANYBRANCH", "");	
 			pProject.CollFields.Add("Title",false, true, 1.0, false, true, "TITLE", "", "");	
@@ -1011,7 +1011,7 @@ namespace FuzzyDupes
 		/// </summary>
 		private void SetSharepointFields()
 		{
-			//Standard parameters:  FieldName, DupeSearch, Cluster, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
+			//Standard parameters:  FieldName, Cluster, DupeSearch, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
 			pProject.CollFields.Add("Email", true, true, 1.0, false, true, "EMAIL", "", "");
 			pProject.CollFields.Add("DisplayName",true, true, 1.0, false, true, "FULLNAME", "COMPANYBRANCH", "");	
 			pProject.CollFields.Add("FirstName",false, true, 1.0, false, true, "FIRSTNAME", "TITLE", "");	
@@ -1034,7 +1034,7 @@ namespace FuzzyDupes
 		/// </summary>
 		private void SetBulkMailerFields()
 		{
-			//Standard parameters:  FieldName, DupeSearch, Cluster, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
+			//Standard parameters:  FieldName, Cluster, DupeSearch, Weight, UseNull, Normalize, Rule1, Rule2, Rule3
 			pProject.CollFields.Add("EMail", true, true, 1.0, false, true, "EMAIL", "", "");
 			pProject.CollFields.Add("DisplayName",true, true, 1.0, false, true, "FULLNAME", "", "");	
 			pProject.CollFields.Add("Title",false, true, 1.0, false, true, "TITLE", "", "");	

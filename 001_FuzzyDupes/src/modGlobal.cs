@@ -145,6 +145,7 @@ namespace FuzzyDupes
 			}
 
 			modGlobal.CommandLines = args;
+			modLicense.ReadLicense();
 			// The splash is shown and painted first so it stays visible while the project and main
 			// form are being built.
 			modGlobal.fSplash = new frmSplash();

@@ -155,7 +155,7 @@ public class clsGridRowEnumerator {
 #endregion
 
 #region forms
-public class frmConcurrencyMsg : VALSANO.VisualStyles.VistaWindow {
+public class frmConcurrencyMsg : KS.VisualStyles.VistaWindow {
 
     public enum ConcurrencyMethods {
         ccmUpdated = 0,
@@ -284,7 +284,7 @@ public class frmConcurrencyMsg : VALSANO.VisualStyles.VistaWindow {
     #endregion
 }
 
-public class frmGridSearchDlg : VALSANO.VisualStyles.VistaWindow {
+public class frmGridSearchDlg : KS.VisualStyles.VistaWindow {
     public bool bOK;
 
     private System.ComponentModel.Container components;
@@ -509,7 +509,7 @@ internal class CSVExportColumnItem {
     }
 }
 
-public class frmGridPrintOptions : VALSANO.VisualStyles.VistaWindow {
+public class frmGridPrintOptions : KS.VisualStyles.VistaWindow {
     public bool bOK;
 
     private System.ComponentModel.Container components;

@@ -5,8 +5,8 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Collections;
 using System.Runtime.InteropServices;
-using VALSANO.Common;
-using VALSANO.VisualStyles;
+using KS.Common;
+using KS.VisualStyles;
 using VALSANO.Wab;
 
 namespace VALSANO.UniversalDB
@@ -500,7 +500,7 @@ namespace VALSANO.UniversalDB
 				FName = (string)Params["Filename"];
 			}
 
-			if (!modHelperFunctions.FileExists(FName))
+			if (!HelperFunctions.FileExists(FName))
 			{
 				modGlobal.ErrMsgBox(Properties.Resources.UDB3 + "\r\n" + FName);
 				return null;
@@ -767,7 +767,7 @@ namespace VALSANO.UniversalDB
 				DBPassword = (string)Params["DBPassword"];
 			}
 
-			if (!modHelperFunctions.FileExists(FName))
+			if (!HelperFunctions.FileExists(FName))
 			{
 				modGlobal.ErrMsgBox(Properties.Resources.UDB3 + "\r\n" + FName);
 				return null;
@@ -1084,7 +1084,7 @@ namespace VALSANO.UniversalDB
 				FName = (string)Params["Filename"];
 			}
 
-			if (!modHelperFunctions.FileExists(FName))
+			if (!HelperFunctions.FileExists(FName))
 			{
 				modGlobal.ErrMsgBox(Properties.Resources.UDB3 + "\r\n" + FName);
 				return null;
@@ -1716,7 +1716,7 @@ namespace VALSANO.UniversalDB
 				FName = (string)Params["Filename"];
 			}
 
-			if (!modHelperFunctions.FileExists(FName))
+			if (!HelperFunctions.FileExists(FName))
 			{
 				modGlobal.ErrMsgBox(Properties.Resources.UDB3 + "\r\n" + FName);
 				return false;
@@ -2348,7 +2348,7 @@ namespace VALSANO.UniversalDB
 				{
 					// The ADODB connection is a COM object. Each exit path releases it explicitly
 					// instead of waiting for garbage collection.
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
 					R = null;
 				}
 				return null;
@@ -2370,12 +2370,12 @@ namespace VALSANO.UniversalDB
 				{
 					if(pSchema != null) 
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(pSchema);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(pSchema)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pSchema);
 						pSchema = null;
 					}
 					if(R != null) 
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
 						R = null;
 					}
 					modGlobal.ErrMsgBox(ex.Message);
@@ -2482,7 +2482,7 @@ namespace VALSANO.UniversalDB
 				{
 					if(R != null) 
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
 						R = null;
 					}
 					return null;
@@ -2773,12 +2773,12 @@ namespace VALSANO.UniversalDB
 					modGlobal.ErrMsgBox(ex2.Message);
 					if(Recordset != null) 
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(Recordset)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
 						Recordset = null;
 					}
 					if (R != null)
 					{
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
 						R = null;
 					}
 
@@ -2799,9 +2799,10 @@ namespace VALSANO.UniversalDB
 				A = new OleDbDataAdapter();
 				modGlobal.CursorWait();
 				RaiseEventShowStatus(Properties.Resources.Import7, true);
-				// The ADODB recordset is copied into a DataTable named after the table. This is
-				// why the connection must stay open until Fill has finished.
-				A.Fill(DS, Recordset, this.pTablename);
+				// The stand-in's recordset holds its rows in a DataTable, which joins the DataSet
+				// under the table's name.
+				Recordset.Table.TableName = this.pTablename;
+				DS.Tables.Add(Recordset.Table);
 			}
 			catch (Exception ex)
 			{
@@ -2814,7 +2815,7 @@ namespace VALSANO.UniversalDB
 				if(A != null) A.Dispose();
 				if(Recordset != null) 
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(Recordset)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
 					Recordset = null;
 				}
 				if (R != null)
@@ -2837,7 +2838,7 @@ namespace VALSANO.UniversalDB
 						}
 					}
 
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+					if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
 					R = null;
 				}
 				else

@@ -7,8 +7,8 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Janus.Windows.UI.StatusBar;
-using VALSANO.Common;
-using VALSANO.VisualStyles;
+using KS.Common;
+using KS.VisualStyles;
 using Microsoft.Office.Interop.Outlook;
 using Exception = System.Exception;
 using Module = Microsoft.Office.Interop.Outlook.Module;
@@ -372,9 +372,9 @@ namespace VALSANO.UniversalDB
             catch
             {
             }
-            Marshal.ReleaseComObject(mobjNamespace);
+            if (Marshal.IsComObject(mobjNamespace)) Marshal.ReleaseComObject(mobjNamespace);
             mobjNamespace = null;
-            Marshal.ReleaseComObject(mobjOutlook);
+            if (Marshal.IsComObject(mobjOutlook)) Marshal.ReleaseComObject(mobjOutlook);
             mobjOutlook = null;
 
             cmdCheckAll.Enabled = (TV.GetNodeCount(false) > 0);
@@ -797,7 +797,7 @@ namespace VALSANO.UniversalDB
                                     {
                                         if (Obj != null)
                                         {
-                                            Marshal.ReleaseComObject(Obj);
+                                            if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
                                             Obj = null;
                                         }
                                     }
@@ -830,7 +830,7 @@ namespace VALSANO.UniversalDB
                                         {
                                             if (Obj != null)
                                             {
-                                                Marshal.ReleaseComObject(Obj);
+                                                if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
                                                 Obj = null;
                                             }
                                         }
@@ -842,7 +842,7 @@ namespace VALSANO.UniversalDB
                                 // point.
                                 if (folderContacts != null)
                                 {
-                                    Marshal.ReleaseComObject(folderContacts);
+                                    if (Marshal.IsComObject(folderContacts)) Marshal.ReleaseComObject(folderContacts);
                                     folderContacts = null;
                                 }
                             }
@@ -899,7 +899,7 @@ namespace VALSANO.UniversalDB
                                     }
                                     finally
                                     {
-                                        Marshal.ReleaseComObject(Obj);
+                                        if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
                                     }
 
                                     Obj = folderContacts.GetNext();
@@ -928,14 +928,14 @@ namespace VALSANO.UniversalDB
                                         }
                                         finally
                                         {
-                                            Marshal.ReleaseComObject(Obj);
+                                            if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
                                         }
                                         Obj = folderContacts.GetNext();
                                     }
                                 }
                                 if (folderContacts != null)
                                 {
-                                    Marshal.ReleaseComObject(folderContacts);
+                                    if (Marshal.IsComObject(folderContacts)) Marshal.ReleaseComObject(folderContacts);
                                     folderContacts = null;
                                 }
                             }
@@ -1194,7 +1194,7 @@ namespace VALSANO.UniversalDB
                 {
                     if (Obj != null)
                     {
-                        Marshal.ReleaseComObject(Obj);
+                        if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
                         Obj = null;
                     }
                 }

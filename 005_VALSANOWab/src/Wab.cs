@@ -274,6 +274,19 @@ namespace VALSANO.Wab
       Result = m_wab->GetProperty((uint)(PropID << 16 | PropType));
       return Result;
     }
+
+    /// <summary>
+    /// The current entry's id: the record number in its 4-byte PR_ENTRYID (0x0fff0102). 0 when no
+    /// entry is current.
+    /// </summary>
+    public int EntryID()
+    {
+      byte[] ID = GetField(0x0fff0102) as byte[];
+      if(ID == null)
+        return 0;
+
+      return BitConverter.ToInt32(ID, 0);
+    }
        
     public void ShowStandardDialog(int ParentHwnd)
     {     

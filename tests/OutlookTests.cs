@@ -1,0 +1,122 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using VALSANO.UniversalDB;
+using Xunit;
+
+namespace FuzzyDupes.Tests
+{
+	// The Outlook stand-in reads tests/data/outlook.xml: store S1 with the contact folder
+	// "Contacts" (S1-F1: C1, C2 and a distribution list) and its subfolder "Business" (S1-F2: C3),
+	// store S2 with "Old contacts" (S2-F1: C4). Each test works on its own copy. Needs DISPLAY.
+	public class OutlookTests : IDisposable
+	{
+		private readonly string FileName = Path.Combine(Path.GetTempPath(), "outlook-" + Guid.NewGuid().ToString("N") + ".xml");
+
+		public OutlookTests()
+		{
+			File.Copy(Path.Combine(DataDir(), "outlook.xml"), FileName);
+			Environment.SetEnvironmentVariable("FUZZYDUPES_OUTLOOK_FILE", FileName);
+		}
+
+		public void Dispose()
+		{
+			File.Delete(FileName);
+		}
+
+		private static string DataDir([CallerFilePath] string Source = "")
+		{
+			return Path.Combine(Path.GetDirectoryName(Source), "data");
+		}
+
+		private static DataRow Row(UniversalDB UDB, string EntryID)
+		{
+			return UDB.DS.Tables[0].Rows.Cast<DataRow>().Single(R => (string)R["EntryID"] == EntryID);
+		}
+
+		[Fact]
+		public void ReadsTheTickedFoldersFromTheDialog()
+		{
+			UniversalDB UDB = new UniversalDB();
+			string[] Nodes = null;
+			// As a user would: once the dialog lists the contact folders, tick "Contacts" and
+			// "Old contacts" and press OK.
+			Timer T = new Timer();
+			T.Interval = 100;
+			T.Tick += (s, e) =>
+			{
+				frmSelectOutlookContactFolder Dlg = Application.OpenForms.OfType<frmSelectOutlookContactFolder>().FirstOrDefault();
+				if (Dlg == null || Dlg.TV.Nodes.Count == 0) return;
+				T.Stop();
+				Nodes = Dlg.TV.Nodes.Cast<TreeNode>().Select(N => N.Text + "/" + N.Nodes.Count).ToArray();
+				Dlg.TV.Nodes[0].Checked = true;
+				Dlg.TV.Nodes[1].Checked = true;
+				Dlg.AcceptButton.PerformClick();
+			};
+			T.Start();
+			bool OK = NoMessageBox.Run(() => UDB.OpenOutlook());
+			T.Dispose();
+
+			Assert.True(OK);
+			Assert.Equal(new[] { "Contacts/1", "Old contacts/0" }, Nodes);
+			DataTable DT = UDB.DS.Tables[0];
+			Assert.Equal("Outlook Contacts", DT.TableName);
+			Assert.Equal(42, DT.Columns.Count);
+			Assert.Equal(new[] { "C1;S1", "C2;S1", "C4;S2" }, DT.Rows.Cast<DataRow>().Select(R => (string)R["EntryID"]));
+			DataRow Anna = Row(UDB, "C1;S1");
+			Assert.Equal("Contacts", Anna["Folder"]);
+			Assert.Equal("Anna Meier", Anna["DisplayName"]);
+			Assert.Equal(Constants.C_STR_Frau, Anna["Gender"]);
+			Assert.Equal(new DateTime(1970, 5, 1), Anna["Birthday"]);
+			Assert.Equal(DBNull.Value, Anna["Anniversary"]);
+			DataRow Bernd = Row(UDB, "C2;S1");
+			Assert.Equal(Constants.C_STR_Herr, Bernd["Gender"]);
+			Assert.Equal("Köln", Bernd["HomeAddressCity"]);
+			Assert.Equal(DBNull.Value, Bernd["Birthday"]);
+			Assert.Equal(DBNull.Value, Bernd["Anniversary"]);
+			Assert.Equal(DBNull.Value, Row(UDB, "C4;S2")["Gender"]);
+			Assert.Equal("MS-Outlook", UDB.dbName);
+			Assert.Equal("S1-F1", UDB.ConnectionParams["Folder001"]);
+			Assert.Equal("S2-F1", UDB.ConnectionParams["Folder002"]);
+		}
+
+		[Fact]
+		public void ReopensTheFoldersOfTheConnectionParams()
+		{
+			UniversalDB UDB = new UniversalDB();
+			Hashtable Params = new Hashtable();
+			Params["Folder001"] = "S1-F2";
+			Params["Folder002"] = "S1-F1";
+
+			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, Params, 0)));
+			Assert.Equal(new[] { "C1;S1", "C2;S1", "C3;S1" }, UDB.DS.Tables[0].Rows.Cast<DataRow>().Select(R => (string)R["EntryID"]));
+			Assert.Equal("Business", Row(UDB, "C3;S1")["Folder"]);
+
+			// Again from the params the open left behind; the row cap stops before the subfolder.
+			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, UDB.ConnectionParams, 1)));
+			Assert.Equal("C1;S1", UDB.DS.Tables[0].Rows.Cast<DataRow>().Single()["EntryID"]);
+		}
+
+		[Fact]
+		public void TheEditorDeletesAContactFromTheFile()
+		{
+			clsProject P = new clsProject();
+			P.DBMS = UniversalDB.DBFTypes.DBFTypeOutlook;
+			P.ID = "EntryID";
+			EditBase EB = P.GetEditBase();
+			Assert.IsType<EditOutlook>(EB);
+
+			Assert.True(NoMessageBox.Run(() => EB.OpenConnection() && EB.DeleteRecord("C2;S1")));
+			Assert.False(EB.DeleteRecord("C3"));
+			EB.Dispose();
+
+			string[] Left = XDocument.Load(FileName).Descendants("ContactItem").Select(E => (string)E.Attribute("EntryID")).ToArray();
+			Assert.Equal(new[] { "C1", "C3", "C4" }, Left);
+		}
+	}
+}
