@@ -25,7 +25,8 @@ namespace FuzzyDupes.Tests
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
 				{
-					if (f.GetType().Name != "MessageBoxForm") continue;
+					// Only the boxes of this thread: other tests may run beside this one.
+					if (f.GetType().Name != "MessageBoxForm" || f.InvokeRequired) continue;
 					FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					Texts.Add(fi == null ? f.Text : (string)fi.GetValue(f));
 					f.Close();

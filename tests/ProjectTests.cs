@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using VALSANO.UniversalDB;
@@ -18,14 +19,15 @@ namespace FuzzyDupes.Tests
 	public class ProjectTests
 	{
 		/// <summary>
-		/// A file of the repository, found upwards from the test assembly.
+		/// A file of the repository, found upwards from the test assembly or this source file.
 		/// </summary>
-		internal static string RepoFile(string RelPath)
+		internal static string RepoFile(string RelPath, [CallerFilePath] string Source = "")
 		{
-			string Dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (Dir != null && !File.Exists(Path.Combine(Dir, RelPath)))
-				Dir = Path.GetDirectoryName(Dir);
-			return Path.Combine(Dir ?? "", RelPath);
+			foreach (string Start in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(Source) })
+				for (string Dir = Start; Dir != null; Dir = Path.GetDirectoryName(Dir))
+					if (File.Exists(Path.Combine(Dir, RelPath)))
+						return Path.Combine(Dir, RelPath);
+			return RelPath;
 		}
 
 		private static clsProject CsvProject()

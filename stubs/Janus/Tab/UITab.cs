@@ -120,6 +120,12 @@ namespace Janus.Windows.UI.Tab
 			Invalidate();
 		}
 
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			PerformLayout();
+		}
+
 		protected override void OnLayout(LayoutEventArgs e)
 		{
 			foreach (UITabPage p in TabPages)
