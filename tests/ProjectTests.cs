@@ -13,7 +13,7 @@ namespace FuzzyDupes.Tests
 {
 	/// <summary>
 	/// The project (clsProject, its fields and file), Normalize.xml and the thresholds control.
-	/// data/Addresses.csv: 12 addresses (";", headers, UTF-8) with the duplicate pairs by ID
+	/// data/Addresses.csv: 12 addresses (";", headers, UTF-8 with BOM) with the duplicate pairs by ID
 	/// 1/2, 3/4, 5/6 and 8/11; 7, 9, 10 and 12 are single.
 	/// </summary>
 	public class ProjectTests
