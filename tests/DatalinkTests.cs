@@ -48,7 +48,7 @@ namespace FuzzyDupes.Tests
 			Sql("DROP TABLE IF EXISTS dl_read; CREATE TABLE dl_read (id integer PRIMARY KEY, name text);"
 				+ " INSERT INTO dl_read VALUES (1, 'Meier'), (2, 'Müller'), (3, 'Maier')");
 			UniversalDB UDB = new UniversalDB();
-			// A wrong DBMS name would take the TOP dialect, whose error shows a message box.
+			// The driver's DBMS name picks the PostgreSQL dialect (LIMIT).
 			Assert.Equal("POSTGRESQL", UDB.GetDatalinkDBMSName(NoMessageBox.Run(() => UDB.OpenDatalinkConnection(Params("dl_read")))));
 
 			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeDatalink, Params("dl_read"), 2)));
