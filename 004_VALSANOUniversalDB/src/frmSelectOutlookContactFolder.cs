@@ -753,6 +753,7 @@ namespace VALSANO.UniversalDB
             {
                 foreach (TreeNode tn in TV.Nodes)
                 {
+                    if (bCancel || bCancelMaxRecords) return;
                     ParentNode = tn;
 
                     if (ParentNode.Checked)
@@ -864,6 +865,7 @@ namespace VALSANO.UniversalDB
             {
                 foreach (TreeNode tn in ParentNode.Nodes)
                 {
+                    if (bCancel || bCancelMaxRecords) return;
                     TreeNode nodFolder = tn;
                     if (nodFolder.Checked)
                     {
