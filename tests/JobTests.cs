@@ -59,6 +59,9 @@ namespace FuzzyDupes.Tests
 			T.Dispose();
 			modGlobal.Project.Dirty = false;
 			Main.Dispose();
+			// Mono keeps its hidden "Printing" status window of a print preview among the open forms.
+			foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
+				F.Dispose();
 			for (int i = 0; i < Recent.Length; i++)
 				modGlobal.SaveMySetting("MRU0" + (i + 1), Recent[i]);
 			Directory.Delete(Dir, true);
