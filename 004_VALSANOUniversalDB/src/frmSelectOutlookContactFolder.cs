@@ -587,6 +587,8 @@ namespace VALSANO.UniversalDB
         /// </summary>
         private void AddData(ref MAPIFolder Folder, ref DataTable DT, ref ContactItem CI)
         {
+            // The first item of each folder is read before the loop checks the row cap.
+            if (bCancelMaxRecords) return;
             DataRow DR = DT.NewRow();
             string EmailDisplayName =
                 Strings.GetSafeString(CI.Email1DisplayName);
@@ -689,8 +691,8 @@ namespace VALSANO.UniversalDB
             DT.Rows.Add(DR);
             m_CurrentRecord++;
 
-            // A MaxRows of 0 means no cap. Once the cap is reached, the flag makes AddDatarows
-            // stop at the next item and skip all later folders.
+            // A MaxRows of 0 means no cap. Once the cap is reached, the flag makes AddData add
+            // no further row; the ticked folders are still collected for ConnectionParams.
             if (m_MaxRows != 0 && m_CurrentRecord >= m_MaxRows)
             {
                 bCancelMaxRecords = true;
@@ -753,7 +755,6 @@ namespace VALSANO.UniversalDB
             {
                 foreach (TreeNode tn in TV.Nodes)
                 {
-                    if (bCancel || bCancelMaxRecords) return;
                     ParentNode = tn;
 
                     if (ParentNode.Checked)
@@ -865,7 +866,6 @@ namespace VALSANO.UniversalDB
             {
                 foreach (TreeNode tn in ParentNode.Nodes)
                 {
-                    if (bCancel || bCancelMaxRecords) return;
                     TreeNode nodFolder = tn;
                     if (nodFolder.Checked)
                     {
