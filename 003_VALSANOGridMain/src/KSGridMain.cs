@@ -43,7 +43,6 @@ public partial class KSGridMain : UserControl, KS.VisualStyles.ISupportsEdit {
     public event UpdateEditMenuEventHandler UpdateEditMenu;
 
     private DataSet pDS;
-    private bool pAllowDelete;
     private int pMaxRecords;
     private bool pMaxRecordsVisible;
     private bool pTitleVisible = true;
@@ -72,11 +71,8 @@ public partial class KSGridMain : UserControl, KS.VisualStyles.ISupportsEdit {
     /// Takes effect on the grid at once.
     /// </summary>
     public bool AllowDelete {
-        get { return pAllowDelete; }
-        set {
-            pAllowDelete = value;
-            GRD.AllowDelete = value ? Janus.Windows.GridEX.InheritableBoolean.True : Janus.Windows.GridEX.InheritableBoolean.False;
-        }
+        get { return GRD.AllowDelete == Janus.Windows.GridEX.InheritableBoolean.True; }
+        set { GRD.AllowDelete = value ? Janus.Windows.GridEX.InheritableBoolean.True : Janus.Windows.GridEX.InheritableBoolean.False; }
     }
 
     /// <summary>
@@ -304,12 +300,12 @@ public partial class KSGridMain : UserControl, KS.VisualStyles.ISupportsEdit {
             float h = font.GetHeight(e.Graphics) + 2;
             float y = m.Top;
             if (bHeader) {
-                PrintLine(e.Graphics, Cols.Select(c => c.Caption), Cols, bold, m, y, scale, fmt);
+                PrintLine(e.Graphics, Cols, c => c.Caption, bold, m, y, scale, fmt);
                 y += h;
             }
             while (iNext < Rows.Count && y + h <= m.Bottom) {
                 DataRow R = Rows[iNext];
-                PrintLine(e.Graphics, Cols.Select(c => Convert.ToString(R[c.Key])), Cols, font, m, y, scale, fmt);
+                PrintLine(e.Graphics, Cols, c => Convert.ToString(R[c.Key]), font, m, y, scale, fmt);
                 y += h;
                 iNext++;
             }
@@ -318,13 +314,13 @@ public partial class KSGridMain : UserControl, KS.VisualStyles.ISupportsEdit {
         return iNext;
     }
 
-    private static void PrintLine(Graphics g, IEnumerable<string> Texts, List<GridEXColumn> Cols, Font font, Rectangle m, float y, float scale, StringFormat fmt) {
+    private static void PrintLine(Graphics g, List<GridEXColumn> Cols, Func<GridEXColumn, string> Text, Font font, Rectangle m, float y, float scale, StringFormat fmt) {
         float x = m.Left;
-        int i = 0;
-        foreach (string s in Texts) {
-            float w = Cols[i++].Width * scale;
+        float h = font.GetHeight(g) + 2;
+        foreach (GridEXColumn c in Cols) {
+            float w = c.Width * scale;
             if (x < m.Right) {
-                g.DrawString(s, font, Brushes.Black, new RectangleF(x, y, Math.Min(w, m.Right - x), font.GetHeight(g) + 2), fmt);
+                g.DrawString(Text(c), font, Brushes.Black, new RectangleF(x, y, Math.Min(w, m.Right - x), h), fmt);
             }
             x += w;
         }

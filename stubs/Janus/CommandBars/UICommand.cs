@@ -78,40 +78,39 @@ namespace Janus.Windows.UI.CommandBars
 		{
 			get
 			{
-				UICommand root = Root;
-				if (root != this) return root.Commands;
-				return commands ?? (commands = new JanusCollection<UICommand>(c => c.Key, c => c.Owner = this));
+				UICommand r = Root;
+				return r.commands ?? (r.commands = new JanusCollection<UICommand>(c => c.Key, c => c.Owner = r));
 			}
 		}
 
 		public string Text
 		{
-			get { UICommand r = Root; return r == this ? text : r.Text; }
-			set { UICommand r = Root; if (r == this) { text = value ?? ""; Changed?.Invoke(); } else r.Text = value; }
+			get => Root.text;
+			set { UICommand r = Root; r.text = value ?? ""; r.Changed?.Invoke(); }
 		}
 
 		public int ImageIndex
 		{
-			get { UICommand r = Root; return r == this ? imageIndex : r.ImageIndex; }
-			set { UICommand r = Root; if (r == this) { imageIndex = value; Changed?.Invoke(); } else r.ImageIndex = value; }
+			get => Root.imageIndex;
+			set { UICommand r = Root; r.imageIndex = value; r.Changed?.Invoke(); }
 		}
 
 		public InheritableBoolean Enabled
 		{
-			get { UICommand r = Root; return r == this ? enabled : r.Enabled; }
-			set { UICommand r = Root; if (r == this) { enabled = value; Changed?.Invoke(); } else r.Enabled = value; }
+			get => Root.enabled;
+			set { UICommand r = Root; r.enabled = value; r.Changed?.Invoke(); }
 		}
 
 		public InheritableBoolean Checked
 		{
-			get { UICommand r = Root; return r == this ? isChecked : r.Checked; }
-			set { UICommand r = Root; if (r == this) { isChecked = value; Changed?.Invoke(); } else r.Checked = value; }
+			get => Root.isChecked;
+			set { UICommand r = Root; r.isChecked = value; r.Changed?.Invoke(); }
 		}
 
 		public InheritableBoolean Visible
 		{
-			get { UICommand r = Root; return r == this ? visible : r.Visible; }
-			set { UICommand r = Root; if (r == this) { visible = value; Changed?.Invoke(); } else r.Visible = value; }
+			get => Root.visible;
+			set { UICommand r = Root; r.visible = value; r.Changed?.Invoke(); }
 		}
 
 		public event CommandEventHandler Click;

@@ -26,6 +26,7 @@ namespace Janus.Windows.GridEX
 		private System.Data.DataRow newRow;
 		private bool newRowEdited;
 		private GridEXRow addingRow;
+		private GridEXSelectedItemCollection selectedItems;
 		private GridEXColumn pushedColumn;
 		private int lastRow = -1;
 		private InheritableBoolean allowAddNew, allowEdit, columnHeaders, rowHeaders;
@@ -129,6 +130,7 @@ namespace Janus.Windows.GridEX
 		{
 			RootTable = null;
 			rows = new List<GridEXRow>();
+			selectedItems = null;
 			base.Rows.Clear();
 			base.Columns.Clear();
 		}
@@ -239,7 +241,15 @@ namespace Janus.Windows.GridEX
 			return position >= 0 && position < rows.Count ? rows[position] : null;
 		}
 
-		public GridEXSelectedItemCollection SelectedItems => new GridEXSelectedItemCollection(this);
+		// Gilt bis zur nächsten Änderung der Markierung oder der Zeilenliste
+		public GridEXSelectedItemCollection SelectedItems
+		{
+			get
+			{
+				EnsureRows();
+				return selectedItems ?? (selectedItems = new GridEXSelectedItemCollection(this));
+			}
+		}
 
 		public void MoveFirst() => MoveTo(0);
 
@@ -254,6 +264,15 @@ namespace Janus.Windows.GridEX
 				ClearSelection();
 				SetCurrent(position, CurrentCellAddress.X);
 			}
+			finally { quiet = false; }
+			OnSelectionChanged(EventArgs.Empty);
+		}
+
+		// Markiert alle Zeilen und meldet SelectionChanged genau einmal
+		public new void SelectAll()
+		{
+			quiet = true;
+			try { base.SelectAll(); }
 			finally { quiet = false; }
 			OnSelectionChanged(EventArgs.Empty);
 		}
@@ -411,6 +430,7 @@ namespace Janus.Windows.GridEX
 		{
 			if (!dirty) return;
 			dirty = false;
+			selectedItems = null;
 			Point cell = CurrentCellAddress;
 			object current = cell.Y >= 0 && cell.Y < rows.Count ? rows[cell.Y].Id : null;
 			List<object> selected = Selected().Select(p => rows[p].Id).ToList();
@@ -618,6 +638,7 @@ namespace Janus.Windows.GridEX
 
 		protected override void OnSelectionChanged(EventArgs e)
 		{
+			selectedItems = null;
 			if (!restoring && !quiet) base.OnSelectionChanged(e);
 		}
 
@@ -706,10 +727,11 @@ namespace Janus.Windows.GridEX
 				e.Handled = true;
 				return;
 			}
-			Color fore = Color.Empty;
-			if (e.ColumnIndex >= 0 && !(base.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) && (ConditionStyle(e.RowIndex, ref fore) & FontStyle.Strikeout) != 0)
+			if (e.ColumnIndex >= 0 && !(base.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) && e.CellStyle.Font?.Strikeout == true)
 			{
-				// Durchgestrichen: Mono zeichnet den Strich der Schrift nicht, also selbst
+				// Durchgestrichen (Schrift aus OnCellFormatting): Mono zeichnet den Strich der Schrift nicht, also selbst
+				Color fore = Color.Empty;
+				ConditionStyle(e.RowIndex, ref fore);
 				e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
 				string text = Convert.ToString(e.FormattedValue);
 				if (text.Length > 0)

@@ -3,46 +3,13 @@
 // and its rows, cells and selected items. A row keeps its DataRow, so it still reads and deletes
 // its own record after other rows are gone.
 using System;
-using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using Janus.Windows.Common;
 
 namespace Janus.Windows.GridEX
 {
-	// Liste, die jede Änderung meldet (Spalten, Sortierung, Gruppen, Formatbedingungen, Wertelisten)
-	public class GridEXCollection<T> : Collection<T>
-	{
-		internal Action<T> Attach;
-		internal Action Changed;
-
-		protected override void InsertItem(int index, T item)
-		{
-			base.InsertItem(index, item);
-			Attach?.Invoke(item);
-			Changed?.Invoke();
-		}
-
-		protected override void SetItem(int index, T item)
-		{
-			base.SetItem(index, item);
-			Attach?.Invoke(item);
-			Changed?.Invoke();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			base.RemoveItem(index);
-			Changed?.Invoke();
-		}
-
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			Changed?.Invoke();
-		}
-	}
-
 	public class GridEXTable
 	{
 		internal readonly GridEX Grid;
@@ -70,7 +37,7 @@ namespace Janus.Windows.GridEX
 		}
 	}
 
-	public class GridEXColumnCollection : GridEXCollection<GridEXColumn>
+	public class GridEXColumnCollection : NotifyingCollection<GridEXColumn>
 	{
 		public GridEXColumn this[string key] => this.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
 	}
@@ -178,7 +145,7 @@ namespace Janus.Windows.GridEX
 		public SortOrder SortOrder { get; }
 	}
 
-	public class GridEXSortKeyCollection : GridEXCollection<GridEXSortKey>
+	public class GridEXSortKeyCollection : NotifyingCollection<GridEXSortKey>
 	{
 		public GridEXSortKey Add(GridEXColumn column, SortOrder sortOrder)
 		{
@@ -196,7 +163,7 @@ namespace Janus.Windows.GridEX
 		public GridEXColumn Column { get; }
 	}
 
-	public class GridEXGroupCollection : GridEXCollection<GridEXGroup> { }
+	public class GridEXGroupCollection : NotifyingCollection<GridEXGroup> { }
 
 	public class GridEXFilterCondition
 	{
@@ -220,7 +187,7 @@ namespace Janus.Windows.GridEX
 		public GridEXFormatStyle FormatStyle { get; } = new GridEXFormatStyle();
 	}
 
-	public class GridEXFormatConditionCollection : GridEXCollection<GridEXFormatCondition> { }
+	public class GridEXFormatConditionCollection : NotifyingCollection<GridEXFormatCondition> { }
 
 	public class GridEXValueListItem
 	{
@@ -234,7 +201,7 @@ namespace Janus.Windows.GridEX
 		public string Text { get; }
 	}
 
-	public class GridEXValueListItemCollection : GridEXCollection<GridEXValueListItem>
+	public class GridEXValueListItemCollection : NotifyingCollection<GridEXValueListItem>
 	{
 		// Vergleicht nach Umwandlung (z.B. double-Zelle gegen int-Eintrag)
 		public bool Contains(object value) => this.Any(i => GridEX.ValuesEqual(i.Value, value));
@@ -288,7 +255,8 @@ namespace Janus.Windows.GridEX
 		{
 			if (Row == null) return GroupColumn != null && GroupColumn.Key == key ? GroupValue : null;
 			if (Row.RowState == DataRowState.Deleted || Row.RowState == DataRowState.Detached && RowType != RowType.NewRecord) return null;
-			return Row.Table.Columns.Contains(key) ? Row[key] : null;
+			DataColumn column = Row.Table.Columns[key];
+			return column != null ? Row[column] : null;
 		}
 
 		internal void SetValue(string key, object value)
