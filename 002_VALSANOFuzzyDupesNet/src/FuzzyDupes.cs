@@ -77,12 +77,13 @@ namespace VALSANO.FuzzyDupesNet
 
         // Set at the start of a search and only read while it runs.
         private List<ColumnOption> pUsed;
+        // Indices into pUsed of the scored columns (dupe search, weight not 0).
+        private Int32[] pScored;
         private Double pThreshold;
         private Double pClusterThreshold;
 
         private volatile Boolean pCanceled;
         private Int32 pDone;
-        private Int32 pTotal;
 
         /// <summary>
         /// True when the last run was stopped with the Cancel button of its progress window.
@@ -392,6 +393,7 @@ namespace VALSANO.FuzzyDupesNet
             this.pUsed = this.pColumns.Values
                 .Where(CO => (CO.Map.Cluster || CO.Map.DupeSearch) && CO.Ordinal < table.Columns.Count && (!import || CO.Map.Index >= 0))
                 .OrderBy(CO => CO.Exact ? 0 : 1).ToList();
+            this.pScored = Enumerable.Range(0, this.pUsed.Count).Where(k => this.pUsed[k].Map.DupeSearch && this.pUsed[k].Weight != 0).ToArray();
             if (!this.pUsed.Any(CO => CO.Map.Cluster))
                 throw new Exception(import ? "No cluster field is assigned to a field of the import data." : "No cluster field is set.");
             this.pThreshold = threshold;
@@ -415,7 +417,8 @@ namespace VALSANO.FuzzyDupesNet
                     ColumnOption CO = this.pUsed[k];
                     Object value = rows[r][import ? CO.Map.Index : CO.Ordinal];
                     String raw = value == DBNull.Value ? "" : Convert.ToString(value, CultureInfo.InvariantCulture).Trim();
-                    String prepared = PrepareValue(raw, CO);
+                    // Exact columns compare the raw text; they need it prepared only for a cluster key.
+                    String prepared = CO.Exact && !CO.Map.Cluster ? raw : PrepareValue(raw, CO);
                     rec.Values[k] = CO.Exact ? raw : prepared;
                     if (!CO.Map.Cluster)
                         continue;
@@ -519,11 +522,9 @@ namespace VALSANO.FuzzyDupesNet
         private Boolean IsDupe(Worker W, String[] a, String[] b)
         {
             Double num = 0, den = 0;
-            for (int k = 0; k < this.pUsed.Count; k++)
+            foreach (Int32 k in this.pScored)
             {
                 ColumnOption CO = this.pUsed[k];
-                if (!CO.Map.DupeSearch || CO.Weight == 0)
-                    continue;
                 String x = a[k], y = b[k];
                 if ((x.Length == 0 || y.Length == 0) && !CO.CompareNull)
                     continue;
@@ -625,7 +626,6 @@ namespace VALSANO.FuzzyDupesNet
         private T RunJob<T>(Boolean showProgress, Form owner, Int32 total, Func<T> job)
         {
             this.pDone = 0;
-            this.pTotal = total;
             if (!showProgress)
                 return job();
 
@@ -642,7 +642,7 @@ namespace VALSANO.FuzzyDupesNet
                 frm.btnCancel.Click += (s, e) => { this.pCanceled = true; frm.btnCancel.Enabled = false; };
                 frm.timer1.Tick += (s, e) =>
                 {
-                    frm.SetProgress(this.pDone, this.pTotal);
+                    frm.SetProgress(this.pDone, total);
                     if (!worker.IsAlive)
                         frm.Close();
                 };
