@@ -19,6 +19,9 @@ namespace FuzzyDupes
 		private const int C_VersionMinor = 0;
 		private const string C_Section = "Project";
 		private const string C_SectionParams = "ConnectionParams";
+		// Thresholds of a new project: Threshold in percent, ClusterThreshold a fraction.
+		internal const double DefaultThreshold = 90;
+		internal const double DefaultClusterThreshold = 2.0 / 3.0;
 
 		private UniversalDB pUDB = new UniversalDB();
 		private FieldOptionsCollection pCollFields = new FieldOptionsCollection();
@@ -28,8 +31,8 @@ namespace FuzzyDupes
 		public string ID = "";
 		public string ProjPath = "";
 		public bool Dirty = false;
-		public double Threshold = 90;
-		public double ClusterThreshold = 2.0 / 3.0;
+		public double Threshold = DefaultThreshold;
+		public double ClusterThreshold = DefaultClusterThreshold;
 		public Hashtable ConnectionParams = new Hashtable();
 		public UniversalDB.DBFTypes DBMS = UniversalDB.DBFTypes.DBFTypeUnknown;
 
@@ -123,8 +126,8 @@ namespace FuzzyDupes
 			ID = "";
 			ProjPath = "";
 			Dirty = false;
-			Threshold = 90;
-			ClusterThreshold = 2.0 / 3.0;
+			Threshold = DefaultThreshold;
+			ClusterThreshold = DefaultClusterThreshold;
 			ConnectionParams = new Hashtable();
 			DBMS = UniversalDB.DBFTypes.DBFTypeUnknown;
 			pVersionMajor = C_VersionMajor;
@@ -150,8 +153,8 @@ namespace FuzzyDupes
 				pVersionMajor = Strings.GetSafeInteger(ini.INIRead(C_Section, "VersionMajor", "0"), 0);
 				DBMS = (UniversalDB.DBFTypes)Strings.GetSafeInteger(ini.INIRead(C_Section, "DBMS", "0"), 0);
 				ID = ReadString(ini, C_Section, "ID");
-				Threshold = double.Parse(ini.INIRead(C_Section, "Threshold", "90"), CultureInfo.InvariantCulture);
-				ClusterThreshold = double.Parse(ini.INIRead(C_Section, "ClusterThreshold", "0.6666666666666666"), CultureInfo.InvariantCulture);
+				Threshold = double.Parse(ini.INIRead(C_Section, "Threshold", DefaultThreshold.ToString("R", CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
+				ClusterThreshold = double.Parse(ini.INIRead(C_Section, "ClusterThreshold", DefaultClusterThreshold.ToString("R", CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
 
 				int n = Strings.GetSafeInteger(ini.INIRead(C_SectionParams, "Count", "0"), 0);
 				for (int i = 1; i <= n; i++)

@@ -10,8 +10,8 @@ namespace FuzzyDupes
 	/// </summary>
 	public partial class ucThresholds : UserControl
 	{
-		private double pThreshold = 90;
-		private double pClusterThreshold = 2.0 / 3.0;
+		private double pThreshold = clsProject.DefaultThreshold;
+		private double pClusterThreshold = clsProject.DefaultClusterThreshold;
 		private bool pDataChanged = false;
 		// Set while the values are written to the controls, so that only the user's changes count.
 		private bool bSetting = false;

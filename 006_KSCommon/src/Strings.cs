@@ -145,9 +145,12 @@ namespace KS.Common
 		{
 			if (string.IsNullOrEmpty(s) || string.IsNullOrEmpty(find))
 				return s ?? "";
-			int i;
-			while ((i = s.IndexOf(find, StringComparison.OrdinalIgnoreCase)) >= 0)
+			int i = 0;
+			while ((i = s.IndexOf(find, i, StringComparison.OrdinalIgnoreCase)) >= 0)
+			{
 				s = s.Substring(0, i) + repl + s.Substring(i + find.Length);
+				i += (repl ?? "").Length;
+			}
 			return s;
 		}
 
