@@ -50,14 +50,7 @@ namespace VALSANO.UniversalDB
 		/// </summary>
 		public string CompleteTableName(bool Brackets)
 		{
-			string S = "";
-			foreach (string Part in new string[] { pTableCatalog, pTableSchema, pTableName })
-			{
-				if (Part == "") continue;
-				if (S != "") S = S + ".";
-				S = S + (Brackets ? Bracket(Part) : Part);
-			}
-			return S;
+			return Join(Part => Brackets ? Bracket(Part) : Part);
 		}
 
 		/// <summary>
@@ -73,12 +66,20 @@ namespace VALSANO.UniversalDB
 		/// </summary>
 		public string PostgresTableName()
 		{
+			return Join(Part => "\"" + Part.Replace("\"", "\"\"") + "\"");
+		}
+
+		/// <summary>
+		/// Die nicht leeren Teile, jeder mit Quote geschrieben, durch "." verbunden
+		/// </summary>
+		private string Join(Func<string, string> Quote)
+		{
 			string S = "";
 			foreach (string Part in new string[] { pTableCatalog, pTableSchema, pTableName })
 			{
 				if (Part == "") continue;
 				if (S != "") S = S + ".";
-				S = S + "\"" + Part.Replace("\"", "\"\"") + "\"";
+				S = S + Quote(Part);
 			}
 			return S;
 		}

@@ -2348,7 +2348,7 @@ namespace VALSANO.UniversalDB
 				{
 					// The ADODB connection is a COM object. Each exit path releases it explicitly
 					// instead of waiting for garbage collection.
-					if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+					modGlobal.ReleaseComObject(R);
 					R = null;
 				}
 				return null;
@@ -2370,12 +2370,12 @@ namespace VALSANO.UniversalDB
 				{
 					if(pSchema != null) 
 					{
-						if (System.Runtime.InteropServices.Marshal.IsComObject(pSchema)) System.Runtime.InteropServices.Marshal.ReleaseComObject(pSchema);
+						modGlobal.ReleaseComObject(pSchema);
 						pSchema = null;
 					}
 					if(R != null) 
 					{
-						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						modGlobal.ReleaseComObject(R);
 						R = null;
 					}
 					modGlobal.ErrMsgBox(ex.Message);
@@ -2482,7 +2482,7 @@ namespace VALSANO.UniversalDB
 				{
 					if(R != null) 
 					{
-						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						modGlobal.ReleaseComObject(R);
 						R = null;
 					}
 					return null;
@@ -2773,12 +2773,12 @@ namespace VALSANO.UniversalDB
 					modGlobal.ErrMsgBox(ex2.Message);
 					if(Recordset != null) 
 					{
-						if (System.Runtime.InteropServices.Marshal.IsComObject(Recordset)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
+						modGlobal.ReleaseComObject(Recordset);
 						Recordset = null;
 					}
 					if (R != null)
 					{
-						if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+						modGlobal.ReleaseComObject(R);
 						R = null;
 					}
 
@@ -2793,10 +2793,8 @@ namespace VALSANO.UniversalDB
 				DS = null;
 			}
 			DS = new DataSet();
-			OleDbDataAdapter A = null;
 			try
 			{
-				A = new OleDbDataAdapter();
 				modGlobal.CursorWait();
 				RaiseEventShowStatus(Properties.Resources.Import7, true);
 				// The stand-in's recordset holds its rows in a DataTable, which joins the DataSet
@@ -2812,10 +2810,9 @@ namespace VALSANO.UniversalDB
 			}
 			finally
 			{
-				if(A != null) A.Dispose();
 				if(Recordset != null) 
 				{
-					if (System.Runtime.InteropServices.Marshal.IsComObject(Recordset)) System.Runtime.InteropServices.Marshal.ReleaseComObject(Recordset);
+					modGlobal.ReleaseComObject(Recordset);
 					Recordset = null;
 				}
 				if (R != null)
@@ -2838,7 +2835,7 @@ namespace VALSANO.UniversalDB
 						}
 					}
 
-					if (System.Runtime.InteropServices.Marshal.IsComObject(R)) System.Runtime.InteropServices.Marshal.ReleaseComObject(R);
+					modGlobal.ReleaseComObject(R);
 					R = null;
 				}
 				else

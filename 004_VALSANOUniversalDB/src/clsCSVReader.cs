@@ -32,11 +32,6 @@ namespace VALSANO.UniversalDB
 		}
 		public delegate void ProgressChangeEventHandler(int PercentDone);
 
-		public string FileName
-		{
-			get { return pFileName; }
-		}
-
 		/// <summary>
 		/// Merkt die Datei vor, nachdem sie sich zum Lesen öffnen ließ
 		/// </summary>

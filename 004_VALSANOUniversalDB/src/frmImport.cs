@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
@@ -19,8 +18,6 @@ namespace VALSANO.UniversalDB
 
 		private ImportFieldCollection pImportFields = new ImportFieldCollection();
 		private UniversalDB UDB;
-		// Die Einträge von cboImportField, Index 0 = keine Zuordnung
-		private List<string> ImportColumns = new List<string>();
 		private bool bReading;
 		private bool bUpdating;
 
@@ -43,7 +40,6 @@ namespace VALSANO.UniversalDB
 			cboDataSource.Items.Add(Properties.Resources.UDB_DBFBulkMailer3);
 			cboDataSource.Items.Add(Properties.Resources.UDB_DBFTypeDatalink);
 			cboDataSource.SelectedIndex = 0;
-			ImportColumns.Add("");
 		}
 
 		public ImportFieldCollection ImportFields
@@ -104,16 +100,11 @@ namespace VALSANO.UniversalDB
 		/// </summary>
 		internal void SetImportColumns(DataTable T)
 		{
-			ImportColumns.Clear();
-			ImportColumns.Add("");
 			bUpdating = true;
 			cboImportField.Items.Clear();
 			cboImportField.Items.Add("");
 			foreach (DataColumn C in T.Columns)
-			{
-				ImportColumns.Add(C.ColumnName);
 				cboImportField.Items.Add(C.ColumnName);
-			}
 			bUpdating = false;
 			foreach (ImportFieldEntry IFE in pImportFields)
 			{
@@ -238,7 +229,9 @@ namespace VALSANO.UniversalDB
 			if (lvFields.SelectedItems.Count > 0)
 			{
 				ImportFieldEntry IFE = (ImportFieldEntry)lvFields.SelectedItems[0].Tag;
-				cboImportField.SelectedIndex = Math.Max(0, ImportColumns.IndexOf(IFE.AssignedField));
+				// Eine Spalte, die der Import nicht hat, zeigt den leeren Eintrag
+				cboImportField.SelectedIndex = 0;
+				cboImportField.SelectedValue = IFE.AssignedField;
 			}
 			bUpdating = false;
 			EnableControls();
@@ -255,7 +248,7 @@ namespace VALSANO.UniversalDB
 			if (bUpdating || lvFields.SelectedItems.Count == 0 || cboImportField.SelectedIndex < 0) return;
 			ListViewItem Item = lvFields.SelectedItems[0];
 			ImportFieldEntry IFE = (ImportFieldEntry)Item.Tag;
-			IFE.AssignedField = ImportColumns[cboImportField.SelectedIndex];
+			IFE.AssignedField = (string)cboImportField.SelectedValue;
 			Item.SubItems[1].Text = IFE.AssignedField;
 		}
 

@@ -372,9 +372,9 @@ namespace VALSANO.UniversalDB
             catch
             {
             }
-            if (Marshal.IsComObject(mobjNamespace)) Marshal.ReleaseComObject(mobjNamespace);
+            modGlobal.ReleaseComObject(mobjNamespace);
             mobjNamespace = null;
-            if (Marshal.IsComObject(mobjOutlook)) Marshal.ReleaseComObject(mobjOutlook);
+            modGlobal.ReleaseComObject(mobjOutlook);
             mobjOutlook = null;
 
             cmdCheckAll.Enabled = (TV.GetNodeCount(false) > 0);
@@ -799,7 +799,7 @@ namespace VALSANO.UniversalDB
                                     {
                                         if (Obj != null)
                                         {
-                                            if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
+                                            modGlobal.ReleaseComObject(Obj);
                                             Obj = null;
                                         }
                                     }
@@ -832,7 +832,7 @@ namespace VALSANO.UniversalDB
                                         {
                                             if (Obj != null)
                                             {
-                                                if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
+                                                modGlobal.ReleaseComObject(Obj);
                                                 Obj = null;
                                             }
                                         }
@@ -844,7 +844,7 @@ namespace VALSANO.UniversalDB
                                 // point.
                                 if (folderContacts != null)
                                 {
-                                    if (Marshal.IsComObject(folderContacts)) Marshal.ReleaseComObject(folderContacts);
+                                    modGlobal.ReleaseComObject(folderContacts);
                                     folderContacts = null;
                                 }
                             }
@@ -901,7 +901,7 @@ namespace VALSANO.UniversalDB
                                     }
                                     finally
                                     {
-                                        if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
+                                        modGlobal.ReleaseComObject(Obj);
                                     }
 
                                     Obj = folderContacts.GetNext();
@@ -930,14 +930,14 @@ namespace VALSANO.UniversalDB
                                         }
                                         finally
                                         {
-                                            if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
+                                            modGlobal.ReleaseComObject(Obj);
                                         }
                                         Obj = folderContacts.GetNext();
                                     }
                                 }
                                 if (folderContacts != null)
                                 {
-                                    if (Marshal.IsComObject(folderContacts)) Marshal.ReleaseComObject(folderContacts);
+                                    modGlobal.ReleaseComObject(folderContacts);
                                     folderContacts = null;
                                 }
                             }
@@ -1196,7 +1196,7 @@ namespace VALSANO.UniversalDB
                 {
                     if (Obj != null)
                     {
-                        if (Marshal.IsComObject(Obj)) Marshal.ReleaseComObject(Obj);
+                        modGlobal.ReleaseComObject(Obj);
                         Obj = null;
                     }
                 }

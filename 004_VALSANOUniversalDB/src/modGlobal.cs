@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace VALSANO.UniversalDB
 {
@@ -32,6 +33,14 @@ namespace VALSANO.UniversalDB
 		static public System.Windows.Forms.DialogResult ErrMsgBoxAbort(string S)
 		{
 			return System.Windows.Forms.MessageBox.Show(S, DialogTitle, System.Windows.Forms.MessageBoxButtons.AbortRetryIgnore, System.Windows.Forms.MessageBoxIcon.Warning);
+		}
+
+		/// <summary>
+		/// Gibt ein COM-Objekt frei; die Stand-ins sind keine COM-Objekte
+		/// </summary>
+		static public void ReleaseComObject(object o)
+		{
+			if (Marshal.IsComObject(o)) Marshal.ReleaseComObject(o);
 		}
 
 		//  Open a URL in the default browser

@@ -162,7 +162,8 @@ namespace SharePointServer
 
         private static string ListElement(XmlElement L, string Inner)
         {
-            return "<List ID=\"" + ListID(L) + "\" Name=\"" + ListID(L) + "\" Title=\"" + Esc(L.GetAttribute("Title")) + "\" ItemCount=\""
+            string ID = ListID(L);
+            return "<List ID=\"" + ID + "\" Name=\"" + ID + "\" Title=\"" + Esc(L.GetAttribute("Title")) + "\" ItemCount=\""
                 + L.SelectNodes("Row").Count + "\" Hidden=\"False\">" + Inner + "</List>";
         }
 
