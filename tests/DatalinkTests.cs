@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.Odbc;
 using System.Linq;
-using System.Windows.Forms;
 using VALSANO.UniversalDB;
 using Xunit;
 
@@ -49,13 +48,13 @@ namespace FuzzyDupes.Tests
 				+ " INSERT INTO dl_read VALUES (1, 'Meier'), (2, 'Müller'), (3, 'Maier')");
 			UniversalDB UDB = new UniversalDB();
 			// The driver's DBMS name picks the PostgreSQL dialect (LIMIT).
-			Assert.Equal("POSTGRESQL", UDB.GetDatalinkDBMSName(NoMessageBox.Run(() => UDB.OpenDatalinkConnection(Params("dl_read")))));
+			Assert.Equal("POSTGRESQL", UDB.GetDatalinkDBMSName(Dialogs.None(() => UDB.OpenDatalinkConnection(Params("dl_read")))));
 
-			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeDatalink, Params("dl_read"), 2)));
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeDatalink, Params("dl_read"), 2)));
 			Assert.Equal("dl_read", UDB.DS.Tables[0].TableName);
 			Assert.Equal(2, UDB.DS.Tables[0].Rows.Count);
 
-			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeDatalink, UDB.ConnectionParams, 0)));
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeDatalink, UDB.ConnectionParams, 0)));
 			DataTable T = UDB.DS.Tables[0];
 			Assert.Equal(new[] { "id", "name" }, T.Columns.Cast<DataColumn>().Select(C => C.ColumnName));
 			Assert.Equal("Müller", T.Rows.Cast<DataRow>().Single(R => (int)R["id"] == 2)["name"]);
@@ -73,7 +72,7 @@ namespace FuzzyDupes.Tests
 			P.ID = "id";
 			EditBase EB = P.GetEditBase();
 			Assert.IsType<EditADODB>(EB);
-			Assert.True(NoMessageBox.Run(() => EB.OpenConnection()));
+			Assert.True(Dialogs.None(() => EB.OpenConnection()));
 
 			Assert.True(EB.DeleteRecord(2));
 			P.ID = "code";
@@ -81,32 +80,6 @@ namespace FuzzyDupes.Tests
 			EB.Dispose();
 
 			Assert.Equal(new[] { 1, 4 }, Sql("SELECT id FROM dl_delete ORDER BY id").Rows.Cast<DataRow>().Select(R => (int)R["id"]));
-		}
-	}
-
-	// Runs F and fails when it shows a message box (the code's error messages), which is closed
-	// so that the test does not wait for it.
-	internal static class NoMessageBox
-	{
-		public static T Run<T>(Func<T> F)
-		{
-			string Shown = null;
-			using (Timer Guard = new Timer())
-			{
-				Guard.Interval = 200;
-				Guard.Tick += (s, e) =>
-				{
-					foreach (Form M in Application.OpenForms.Cast<Form>().Where(M => M.GetType().Name == "MessageBoxForm").ToList())
-					{
-						Shown = M.Text;
-						M.Close();
-					}
-				};
-				Guard.Start();
-				T R = F();
-				Assert.True(Shown == null, "message box: " + Shown);
-				return R;
-			}
 		}
 	}
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FuzzyDupes.Properties;
 using Janus.Windows.GridEX;
@@ -19,13 +18,12 @@ namespace FuzzyDupes.Tests
 {
 	/// <summary>
 	/// The main window's jobs as a user runs them, begun behind the licence check: the project and
-	/// frmMain are made as modGlobal.Main makes them, and the commands are clicked. A timer answers
+	/// frmMain are made as modGlobal.Main makes them, and the commands are clicked. Dialogs answers
 	/// the dialogs the jobs open. data/Addresses.csv holds the pairs by ID 1/2, 3/4, 5/6 and 8/11;
 	/// data/Import.csv is the second table for match and merge.
 	/// </summary>
-	public sealed class JobTests : IDisposable
+	public sealed class JobTests : Dialogs
 	{
-		private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		// Under the test runner the program's folder is the runner's: Normalize.xml goes beside it,
 		// as the build puts it beside FuzzyDupes.exe.
 		private static readonly string NormalizeFile = Strings.ApplicationPath(true) + "Normalize.xml";
@@ -33,14 +31,6 @@ namespace FuzzyDupes.Tests
 		// The user's recent-files list, put back after the test.
 		private readonly object[] Recent = Enumerable.Range(1, 6).Select(i => modGlobal.GetMySetting("MRU0" + i, "")).ToArray();
 		private readonly frmMain Main;
-		// The queued answers, each with the type name of the dialog it is for, taken in this order.
-		private readonly List<KeyValuePair<string, Action<Form>>> Answers = new List<KeyValuePair<string, Action<Form>>>();
-		// What the dialogs showed: a message box its text, another dialog its type name.
-		private readonly List<string> Shown = new List<string>();
-		private readonly List<string> Errors = new List<string>();
-		// Dialogs whose answer is running (it may open further dialogs).
-		private readonly HashSet<Form> Busy = new HashSet<Form>();
-		private readonly Timer T = new Timer { Interval = 50 };
 
 		public JobTests()
 		{
@@ -50,13 +40,11 @@ namespace FuzzyDupes.Tests
 			Main = new frmMain();
 			Main.Show();
 			Grid("grdDatabase").MaxRecords = 1000;
-			T.Tick += Tick;
-			T.Start();
 		}
 
-		public void Dispose()
+		public override void Dispose()
 		{
-			T.Dispose();
+			base.Dispose();
 			modGlobal.Project.Dirty = false;
 			Main.Dispose();
 			// Mono keeps its hidden "Printing" status window of a print preview among the open forms.
@@ -68,76 +56,6 @@ namespace FuzzyDupes.Tests
 			File.Delete(NormalizeFile);
 		}
 
-		private void Tick(object sender, EventArgs e)
-		{
-			// Progress windows (the engine's, the print preview's) close themselves.
-			Form F = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.GetType().Name != "frmProgress" && f.GetType().Name != "PrintingDialog");
-			if (F == null || !Busy.Add(F))
-				return;
-			FieldInfo Text = F.GetType().GetField("msgbox_text", Any);
-			Shown.Add(Text != null ? (string)Text.GetValue(F) : F.GetType().Name);
-			int i = Answers.FindIndex(a => a.Key == F.GetType().Name);
-			Action<Form> A = i < 0 ? null : Answers[i].Value;
-			if (i >= 0)
-				Answers.RemoveAt(i);
-			// Run from the message queue, not inside the tick: an answer may open further dialogs,
-			// which the next ticks answer.
-			F.BeginInvoke((Action)(() =>
-			{
-				try
-				{
-					if (A == null)
-						throw new Exception("unexpected " + Shown.Last());
-					A(F);
-				}
-				catch (Exception ex)
-				{
-					Errors.Add(ex.Message);
-					F.Close();
-				}
-				Busy.Remove(F);
-			}));
-		}
-
-		private void Answer(string FormType, Action<Form> A)
-		{
-			Answers.Add(new KeyValuePair<string, Action<Form>>(FormType, A));
-		}
-
-		private void Answer<TForm>(Action<TForm> A) where TForm : Form
-		{
-			Answer(typeof(TForm).Name, F => A((TForm)F));
-		}
-
-		private void Say(DialogResult R)
-		{
-			Answer("MessageBoxForm", F => F.DialogResult = R);
-		}
-
-		/// <summary>
-		/// Answers the next file dialog with a file name, typed in and confirmed as a user does.
-		/// </summary>
-		private void Choose(string FileName)
-		{
-			Answer("DialogForm", F =>
-			{
-				object Dlg = Get<object>(F, "owner");
-				Get<ComboBox>(Dlg, "fileNameComboBox").Text = FileName;
-				Get<Button>(Dlg, "openSaveButton").PerformClick();
-			});
-		}
-
-		/// <summary>
-		/// Lets the windows work (their timers, further dialogs) until Done holds.
-		/// </summary>
-		private static void Wait(Func<bool> Done)
-		{
-			DateTime End = DateTime.Now.AddSeconds(10);
-			while (!Done() && DateTime.Now < End)
-				Application.DoEvents();
-			Assert.True(Done());
-		}
-
 		private static void Click(Control Parent, string Name)
 		{
 			((IButtonControl)Parent.Controls.Find(Name, true)[0]).PerformClick();
@@ -146,14 +64,6 @@ namespace FuzzyDupes.Tests
 		private static void OK(Form F)
 		{
 			Click(F, "cmdOK");
-		}
-
-		private static TValue Get<TValue>(object O, string Field)
-		{
-			for (Type t = O.GetType(); t != null; t = t.BaseType)
-				if (t.GetField(Field, Any) != null)
-					return (TValue)t.GetField(Field, Any).GetValue(O);
-			throw new MissingFieldException(Field);
 		}
 
 		private static object Call(object O, string Method, params object[] Args)
@@ -177,8 +87,7 @@ namespace FuzzyDupes.Tests
 		private void Run(string Key)
 		{
 			Press(Main, Key);
-			Assert.True(Errors.Count == 0, string.Join(" | ", Shown) + " || " + string.Join(" | ", Errors));
-			Assert.Empty(Answers);
+			base.Check();
 		}
 
 		private bool Enabled(string Key)
@@ -206,11 +115,6 @@ namespace FuzzyDupes.Tests
 			return T.Rows.Cast<DataRow>().Select(R => Convert.ToString(R[Name])).ToArray();
 		}
 
-		private static string DataFile(string Name)
-		{
-			return ProjectTests.RepoFile("tests/data/" + Name);
-		}
-
 		private string SaveProject(clsProject P, string Name)
 		{
 			P.ProjPath = Path.Combine(Dir, Name);
@@ -220,20 +124,7 @@ namespace FuzzyDupes.Tests
 
 		private string AddressesProject()
 		{
-			clsProject P = new clsProject();
-			P.DBMS = UniversalDB.DBFTypes.DBFTypeText;
-			P.ConnectionParams["Filename"] = DataFile("Addresses.csv");
-			P.ConnectionParams["Delimiter"] = ";";
-			P.ConnectionParams["TextMarker"] = "\"";
-			P.ConnectionParams["DecimalMarker"] = ",";
-			P.ConnectionParams["ConvertFromAscii"] = false;
-			P.ConnectionParams["ColumnHeaders"] = true;
-			P.CollFields.Add("LastName", true, true, 1, true, true, "LASTNAME", "", "");
-			P.CollFields.Add("FirstName", false, true, 1, false, true, "FIRSTNAME", "", "");
-			P.CollFields.Add("Street", false, true, 1, false, true, "STREETADDRESS", "", "");
-			P.CollFields.Add("City", false, true, 1, false, true, "CITY", "", "");
-			P.ID = "ID";
-			return SaveProject(P, "Addresses.prj");
+			return SaveProject(TestData.Addresses(), "Addresses.prj");
 		}
 
 		// As the Open command and the recent-files list do.
@@ -249,14 +140,11 @@ namespace FuzzyDupes.Tests
 		private string OpenAddressBook()
 		{
 			string Book = Path.Combine(Dir, "Book.vcf");
-			File.Copy(DataFile("AddressBook.vcf"), Book);
-			clsProject P = new clsProject();
-			P.DBMS = UniversalDB.DBFTypes.DBFTypeWAB;
-			P.ConnectionParams["Filename"] = Book;
+			File.Copy(TestData.Data("AddressBook.vcf"), Book);
+			clsProject P = TestData.AddressBook(Book);
 			P.CollFields.Add("LastName", true, true, 1, true, true, "LASTNAME", "", "");
 			P.CollFields.Add("FirstName", false, true, 1, false, true, "FIRSTNAME", "", "");
 			P.CollFields.Add("BusinessCity", false, true, 1, false, true, "CITY", "", "");
-			P.ID = "EntryID";
 			Open(SaveProject(P, "Book.prj"));
 			return Book;
 		}
@@ -339,7 +227,7 @@ namespace FuzzyDupes.Tests
 				Click(F, "cmdOpen");
 				OK(F);
 			});
-			Choose(DataFile("Import.csv"));
+			Choose(TestData.Data("Import.csv"));
 			Answer<frmCSV>(OK);
 			Answer(Command == "mnuFuzzyMerge" ? "frmFuzzyMergeOptions" : "frmFuzzyMatchOptions", F =>
 			{
@@ -370,7 +258,7 @@ namespace FuzzyDupes.Tests
 				Click(W, "cmdNext4");
 				OK(W);
 			});
-			Choose(DataFile("Addresses.csv"));
+			Choose(TestData.Data("Addresses.csv"));
 			Answer<frmCSV>(OK);
 			Say(DialogResult.Yes);
 			Choose(Prj);

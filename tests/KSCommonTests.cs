@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using KS.Common;
+using Microsoft.Win32;
 using Xunit;
 
 namespace FuzzyDupes.Tests
@@ -50,13 +51,20 @@ namespace FuzzyDupes.Tests
 			r.sectionKey = section;
 			r.valueKey = "MaxRecords";
 			r.defaultValue = 1000;
-			Assert.Equal(1000, r.value);
-			r.value = 250;
-			KSRegistry r2 = new KSRegistry();
-			r2.sectionKey = section;
-			r2.valueKey = "MaxRecords";
-			r2.defaultValue = 1000;
-			Assert.Equal(250, Strings.GetSafeInteger(r2.value, 0));
+			try
+			{
+				Assert.Equal(1000, r.value);
+				r.value = 250;
+				KSRegistry r2 = new KSRegistry();
+				r2.sectionKey = section;
+				r2.valueKey = "MaxRecords";
+				r2.defaultValue = 1000;
+				Assert.Equal(250, Strings.GetSafeInteger(r2.value, 0));
+			}
+			finally
+			{
+				Registry.CurrentUser.DeleteSubKeyTree(section, false);
+			}
 		}
 
 		[Fact]
@@ -65,16 +73,22 @@ namespace FuzzyDupes.Tests
 			string f = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ini");
 			INIFile ini = new INIFile();
 			ini.Filename = f;
-			Assert.Equal("none", ini.INIRead("LICENSE", "USER", "none"));
-			ini.INIWrite("LICENSE", "USER", "Max Mustermann");
-			ini.INIWrite("LICENSE", "KEY", CryptIni.EncryptINI("ABCD-1234", "pass"));
-			ini.INIWrite("Other", "Note", "x");
-			ini.INIWrite("LICENSE", "USER", "Erika Mustermann");
-			Assert.Equal("Erika Mustermann", ini.INIRead("LICENSE", "USER", ""));
-			Assert.Equal("ABCD-1234", CryptIni.DecryptINI(ini.INIRead("LICENSE", "KEY", ""), "pass"));
-			Assert.NotEqual("ABCD-1234", CryptIni.DecryptINI(ini.INIRead("LICENSE", "KEY", ""), "other"));
-			Assert.Equal("", CryptIni.DecryptINI("", "pass"));
-			File.Delete(f);
+			try
+			{
+				Assert.Equal("none", ini.INIRead("LICENSE", "USER", "none"));
+				ini.INIWrite("LICENSE", "USER", "Max Mustermann");
+				ini.INIWrite("LICENSE", "KEY", CryptIni.EncryptINI("ABCD-1234", "pass"));
+				ini.INIWrite("Other", "Note", "x");
+				ini.INIWrite("LICENSE", "USER", "Erika Mustermann");
+				Assert.Equal("Erika Mustermann", ini.INIRead("LICENSE", "USER", ""));
+				Assert.Equal("ABCD-1234", CryptIni.DecryptINI(ini.INIRead("LICENSE", "KEY", ""), "pass"));
+				Assert.NotEqual("ABCD-1234", CryptIni.DecryptINI(ini.INIRead("LICENSE", "KEY", ""), "other"));
+				Assert.Equal("", CryptIni.DecryptINI("", "pass"));
+			}
+			finally
+			{
+				File.Delete(f);
+			}
 		}
 	}
 }

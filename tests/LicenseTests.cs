@@ -1,8 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FuzzyDupes.Properties;
 using KS.Common;
@@ -10,38 +7,6 @@ using Xunit;
 
 namespace FuzzyDupes.Tests
 {
-	/// <summary>
-	/// Closes the message boxes the code shows (Mono's MessageBoxForm) and keeps their texts.
-	/// </summary>
-	internal sealed class MessageBoxCloser : IDisposable
-	{
-		public readonly List<string> Texts = new List<string>();
-		private readonly Timer T = new Timer();
-
-		public MessageBoxCloser()
-		{
-			T.Interval = 100;
-			T.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-				{
-					// Only the boxes of this thread: other tests may run beside this one.
-					if (f.GetType().Name != "MessageBoxForm" || f.InvokeRequired) continue;
-					FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-					Texts.Add(fi == null ? f.Text : (string)fi.GetValue(f));
-					f.Close();
-				}
-			};
-			T.Start();
-		}
-
-		public void Dispose()
-		{
-			T.Stop();
-			T.Dispose();
-		}
-	}
-
 	/// <summary>
 	/// The licence check stays in force: no key is made here, only wrong ones are tried.
 	/// </summary>
@@ -78,7 +43,7 @@ namespace FuzzyDupes.Tests
 		public void RegistrationRefusesBadInputAndWritesNoFile()
 		{
 			modGlobal.bLicensed = false;
-			using (MessageBoxCloser Closer = new MessageBoxCloser())
+			using (Dialogs D = new Dialogs())
 			using (frmLicense frm = new frmLicense())
 			{
 				frm.Show();
@@ -93,10 +58,12 @@ namespace FuzzyDupes.Tests
 				{
 					frm.Controls["txtUser"].Text = C[0];
 					frm.Controls["txtKey"].Text = C[1];
+					D.Say(DialogResult.OK);
 					((IButtonControl)frm.Controls["cmdOK"]).PerformClick();
-					Assert.Equal(C[2], Closer.Texts[Closer.Texts.Count - 1]);
+					D.Check();
+					Assert.Equal(C[2], D.Shown.Last());
 				}
-				Assert.Equal(4, Closer.Texts.Count);
+				Assert.Equal(4, D.Shown.Count);
 				Assert.False(frm.bOK);
 				Assert.False(modGlobal.bLicensed);
 				Assert.False(File.Exists(LicenseFile));

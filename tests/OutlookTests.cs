@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using VALSANO.UniversalDB;
@@ -20,18 +19,14 @@ namespace FuzzyDupes.Tests
 
 		public OutlookTests()
 		{
-			File.Copy(Path.Combine(DataDir(), "outlook.xml"), FileName);
+			File.Copy(TestData.Data("outlook.xml"), FileName);
 			Environment.SetEnvironmentVariable("FUZZYDUPES_OUTLOOK_FILE", FileName);
 		}
 
 		public void Dispose()
 		{
 			File.Delete(FileName);
-		}
-
-		private static string DataDir([CallerFilePath] string Source = "")
-		{
-			return Path.Combine(Path.GetDirectoryName(Source), "data");
+			Environment.SetEnvironmentVariable("FUZZYDUPES_OUTLOOK_FILE", null);
 		}
 
 		private static DataRow Row(UniversalDB UDB, string EntryID)
@@ -46,23 +41,20 @@ namespace FuzzyDupes.Tests
 			string[] Nodes = null;
 			// As a user would: once the dialog lists the contact folders, tick "Contacts" and
 			// "Old contacts" and press OK.
-			Timer T = new Timer();
-			T.Interval = 100;
-			T.Tick += (s, e) =>
+			using (Dialogs D = new Dialogs())
 			{
-				frmSelectOutlookContactFolder Dlg = Application.OpenForms.OfType<frmSelectOutlookContactFolder>().FirstOrDefault();
-				if (Dlg == null || Dlg.TV.Nodes.Count == 0) return;
-				T.Stop();
-				Nodes = Dlg.TV.Nodes.Cast<TreeNode>().Select(N => N.Text + "/" + N.Nodes.Count).ToArray();
-				Dlg.TV.Nodes[0].Checked = true;
-				Dlg.TV.Nodes[1].Checked = true;
-				Dlg.AcceptButton.PerformClick();
-			};
-			T.Start();
-			bool OK = NoMessageBox.Run(() => UDB.OpenOutlook());
-			T.Dispose();
-
-			Assert.True(OK);
+				D.Answer<frmSelectOutlookContactFolder>(Dlg =>
+				{
+					Dialogs.Wait(() => Dlg.TV.Nodes.Count > 0);
+					Nodes = Dlg.TV.Nodes.Cast<TreeNode>().Select(N => N.Text + "/" + N.Nodes.Count).ToArray();
+					Dlg.TV.Nodes[0].Checked = true;
+					Dlg.TV.Nodes[1].Checked = true;
+					Dlg.AcceptButton.PerformClick();
+				});
+				bool OK = UDB.OpenOutlook();
+				D.Check();
+				Assert.True(OK);
+			}
 			Assert.Equal(new[] { "Contacts/1", "Old contacts/0" }, Nodes);
 			DataTable DT = UDB.DS.Tables[0];
 			Assert.Equal("Outlook Contacts", DT.TableName);
@@ -93,12 +85,12 @@ namespace FuzzyDupes.Tests
 			Params["Folder001"] = "S1-F2";
 			Params["Folder002"] = "S1-F1";
 
-			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, Params, 0)));
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, Params, 0)));
 			Assert.Equal(new[] { "C1;S1", "C2;S1", "C3;S1" }, UDB.DS.Tables[0].Rows.Cast<DataRow>().Select(R => (string)R["EntryID"]));
 			Assert.Equal("Business", Row(UDB, "C3;S1")["Folder"]);
 
 			// Again from the params the open left behind; the row cap stops before the subfolder.
-			Assert.True(NoMessageBox.Run(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, UDB.ConnectionParams, 1)));
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, UDB.ConnectionParams, 1)));
 			Assert.Equal("C1;S1", UDB.DS.Tables[0].Rows.Cast<DataRow>().Single()["EntryID"]);
 		}
 
@@ -111,7 +103,7 @@ namespace FuzzyDupes.Tests
 			EditBase EB = P.GetEditBase();
 			Assert.IsType<EditOutlook>(EB);
 
-			Assert.True(NoMessageBox.Run(() => EB.OpenConnection() && EB.DeleteRecord("C2;S1")));
+			Assert.True(Dialogs.None(() => EB.OpenConnection() && EB.DeleteRecord("C2;S1")));
 			Assert.False(EB.DeleteRecord("C3"));
 			EB.Dispose();
 

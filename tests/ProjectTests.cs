@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using VALSANO.UniversalDB;
@@ -13,39 +12,10 @@ namespace FuzzyDupes.Tests
 {
 	/// <summary>
 	/// The project (clsProject, its fields and file), Normalize.xml and the thresholds control.
-	/// data/Addresses.csv: 12 addresses (";", headers, UTF-8 with BOM) with the duplicate pairs by ID
-	/// 1/2, 3/4, 5/6 and 8/11; 7, 9, 10 and 12 are single.
+	/// data/Addresses.csv (TestData.Addresses): 7, 9, 10 and 12 are single.
 	/// </summary>
 	public class ProjectTests
 	{
-		/// <summary>
-		/// A file of the repository, found upwards from the test assembly or this source file.
-		/// </summary>
-		internal static string RepoFile(string RelPath, [CallerFilePath] string Source = "")
-		{
-			foreach (string Start in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(Source) })
-				for (string Dir = Start; Dir != null; Dir = Path.GetDirectoryName(Dir))
-					if (File.Exists(Path.Combine(Dir, RelPath)))
-						return Path.Combine(Dir, RelPath);
-			return RelPath;
-		}
-
-		private static clsProject CsvProject()
-		{
-			clsProject P = new clsProject();
-			P.DBMS = UniversalDB.DBFTypes.DBFTypeText;
-			P.ConnectionParams["Filename"] = RepoFile("tests/data/Addresses.csv");
-			P.ConnectionParams["Delimiter"] = ";";
-			P.ConnectionParams["TextMarker"] = "\"";
-			P.ConnectionParams["DecimalMarker"] = ",";
-			P.ConnectionParams["ConvertFromAscii"] = false;
-			P.ConnectionParams["ColumnHeaders"] = true;
-			P.CollFields.Add("LastName", true, true, 1, true, true, "LASTNAME", "", "");
-			P.CollFields.Add("City", false, true, 2, false, true, "CITY", "DEFAULT", "");
-			P.ID = "ID";
-			return P;
-		}
-
 		private static string TempFile(string Ext)
 		{
 			return Path.Combine(Path.GetTempPath(), "FuzzyDupesTest_" + Guid.NewGuid().ToString("N") + Ext);
@@ -125,7 +95,7 @@ namespace FuzzyDupes.Tests
 			string FN = TempFile(".prj");
 			try
 			{
-				clsProject P = CsvProject();
+				clsProject P = TestData.Addresses();
 				P.ProjPath = FN;
 				Assert.True(P.SaveProject());
 
@@ -153,7 +123,7 @@ namespace FuzzyDupes.Tests
 		[Fact]
 		public void ClonesLeaveTheOriginalUnchanged()
 		{
-			clsProject P = CsvProject();
+			clsProject P = TestData.Addresses();
 			P.ProjPath = "a.prj";
 			Assert.True(P.ReopenProject(3));
 
@@ -174,7 +144,7 @@ namespace FuzzyDupes.Tests
 			Assert.True(P.CollFields.GetItem("LastName").Cluster);
 			Assert.Equal("CITY", P.CollFields.GetItem("City").NormalizeRule1);
 			Assert.Null(P.CollFields.GetItem("Email"));
-			Assert.Equal(RepoFile("tests/data/Addresses.csv"), P.ConnectionParams["Filename"]);
+			Assert.Equal(TestData.Data("Addresses.csv"), P.ConnectionParams["Filename"]);
 			Assert.NotEmpty(P.UDB.ConnectionParams);
 			Assert.Equal("ID", P.ID);
 			Assert.Equal(90, P.Threshold);
@@ -210,7 +180,7 @@ namespace FuzzyDupes.Tests
 			int Last = -1;
 
 			// A CSV file has no editor: nothing is deleted, and the progress still ends at 100.
-			clsProject P = CsvProject();
+			clsProject P = TestData.Addresses();
 			Assert.True(P.ReopenProject(0));
 			Assert.False(P.CanDelete);
 			P.ProgressChange += delegate(int PercentDone) { Last = PercentDone; };
@@ -219,13 +189,10 @@ namespace FuzzyDupes.Tests
 
 			// An address book (WAB stand-in file) deletes through its editor.
 			string FN = TempFile(".vcf");
-			File.Copy(RepoFile("tests/data/AddressBook.vcf"), FN);
+			File.Copy(TestData.Data("AddressBook.vcf"), FN);
 			try
 			{
-				P = new clsProject();
-				P.DBMS = UniversalDB.DBFTypes.DBFTypeWAB;
-				P.ConnectionParams["Filename"] = FN;
-				P.ID = "EntryID";
+				P = TestData.AddressBook(FN);
 				Assert.True(P.ReopenProject(0));
 				int n = P.UDB.DS.Tables[0].Rows.Count;
 				Assert.True(P.CanDelete);
@@ -248,7 +215,7 @@ namespace FuzzyDupes.Tests
 		[Fact]
 		public void NormalizeXmlHoldsTheWizardFormats()
 		{
-			string FN = RepoFile("001_FuzzyDupes/Normalize.xml");
+			string FN = TestData.RepoFile("001_FuzzyDupes/Normalize.xml");
 			VALSANO.FuzzyDupesNet.NormalizationRules NR = new VALSANO.FuzzyDupesNet.NormalizationRules();
 			NR.LoadFormats(FN);
 			foreach (string ID in new[] { "STANDARD", "DEFAULT", "EMAIL", "FULLNAME", "COMPANYBRANCH", "TITLE", "FIRSTNAME",

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -7,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using VALSANO.UniversalDB;
@@ -33,7 +31,7 @@ namespace FuzzyDupes.Tests
 			L.Stop();
 
 			string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharePointServer.exe");
-			string Args = Port + " \"" + Path.Combine(DataDir(), "SharePointSite.xml") + "\"";
+			string Args = Port + " \"" + TestData.Data("SharePointSite.xml") + "\"";
 			bool Mono = Type.GetType("Mono.Runtime") != null;
 			ProcessStartInfo PSI = new ProcessStartInfo(Mono ? "mono" : Exe, Mono ? "\"" + Exe + "\" " + Args : Args);
 			PSI.UseShellExecute = false;
@@ -53,14 +51,9 @@ namespace FuzzyDupes.Tests
 			if (!Proc.HasExited) Proc.Kill();
 			Proc.Dispose();
 		}
-
-		private static string DataDir([CallerFilePath] string Source = "")
-		{
-			return Path.Combine(Path.GetDirectoryName(Source), "data");
-		}
 	}
 
-	// Needs DISPLAY (the dialog, and the error message that a timer closes).
+	// Needs DISPLAY (the dialog, and the error message that Dialogs answers).
 	public class SharePointTests : IClassFixture<SharePointServerFixture>
 	{
 		private readonly SharePointServerFixture Site;
@@ -79,36 +72,6 @@ namespace FuzzyDupes.Tests
 			SP.SPPassword = "geheim";
 			SP.InitDataset();
 			return SP;
-		}
-
-		/// <summary>
-		/// Runs Action while a timer answers the windows it opens with Answer; returns the titles of
-		/// the message boxes it closed.
-		/// </summary>
-		private static List<string> WithDialogs(Action Action, Func<Form, bool> Answer)
-		{
-			List<string> Closed = new List<string>();
-			System.Windows.Forms.Timer T = new System.Windows.Forms.Timer();
-			T.Interval = 200;
-			T.Tick += (s, e) =>
-			{
-				foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
-				{
-					if (Answer(F)) continue;
-					Closed.Add(F.Text);
-					F.Close();
-				}
-			};
-			T.Start();
-			try
-			{
-				Action();
-			}
-			finally
-			{
-				T.Dispose();
-			}
-			return Closed;
 		}
 
 		[Fact]
@@ -145,11 +108,13 @@ namespace FuzzyDupes.Tests
 		{
 			clsSharePoint SP = NewReader();
 			Assert.True(SP.FillDataSet("Suppliers", 0));
-			bool Result = true;
-			List<string> Boxes = WithDialogs(() => Result = SP.FillDataSet("No such list", 0), F => false);
-
-			Assert.False(Result);
-			Assert.Equal(new[] { "UniversalDB" }, Boxes);
+			using (Dialogs D = new Dialogs())
+			{
+				D.Say(DialogResult.OK);
+				Assert.False(SP.FillDataSet("No such list", 0));
+				D.Check();
+				Assert.Equal(new[] { "UniversalDB" }, D.Titles);
+			}
 			Assert.Single(SP.DS.Tables[0].Rows);   // the list read before stays
 		}
 
@@ -157,38 +122,33 @@ namespace FuzzyDupes.Tests
 		public void NewProjectThroughTheDialogThenReopen()
 		{
 			UniversalDB UDB = new UniversalDB();
-			bool Opened = false;
-			bool Filled = false;
 			string[] Listed = null;
-			// As a user would: site, user and password, "Get lists", tick Contacts, OK. A dialog
-			// still open after that is closed, so a failure cannot hang the test.
-			List<string> Boxes = WithDialogs(() => Opened = UDB.OpenSharePoint(), F =>
+			// As a user would: site, user and password, "Get lists", tick Contacts, OK.
+			using (Dialogs D = new Dialogs())
 			{
-				frmSelectSharePointFolder Dlg = F as frmSelectSharePointFolder;
-				if (Dlg == null || Filled) return false;
-				Filled = true;
-				Dlg.txtSPServer.Text = Site.Server;
-				Dlg.chkDefaultCredentials.Checked = false;
-				Dlg.txtSPUser.Text = @"CORP\anna";
-				Dlg.txtSPPassword.Text = "geheim";
-				((Button)Dlg.Controls["cmdRefresh"]).PerformClick();
-				CheckedListBox Lists = (CheckedListBox)Dlg.Controls["lstFolders"];
-				Listed = Lists.Items.Cast<string>().ToArray();
-				Lists.SetItemChecked(0, true);
-				Dlg.AcceptButton.PerformClick();
-				return true;
-			});
-
-			Assert.Empty(Boxes);
+				D.Answer<frmSelectSharePointFolder>(Dlg =>
+				{
+					Dlg.txtSPServer.Text = Site.Server;
+					Dlg.chkDefaultCredentials.Checked = false;
+					Dlg.txtSPUser.Text = @"CORP\anna";
+					Dlg.txtSPPassword.Text = "geheim";
+					((Button)Dlg.Controls["cmdRefresh"]).PerformClick();
+					CheckedListBox Lists = (CheckedListBox)Dlg.Controls["lstFolders"];
+					Listed = Lists.Items.Cast<string>().ToArray();
+					Lists.SetItemChecked(0, true);
+					Dlg.AcceptButton.PerformClick();
+				});
+				bool Opened = UDB.OpenSharePoint();
+				D.Check();
+				Assert.True(Opened);
+			}
 			Assert.Equal(new[] { "Contacts", "Suppliers" }, Listed);
-			Assert.True(Opened);
 			Assert.Equal(3, UDB.DS.Tables[0].Rows.Count);
 			Assert.Equal(UniversalDB.DBFTypes.DBFSharePoint, UDB.dbType);
 			Assert.Equal("Contacts", UDB.ConnectionParams["Folder001"]);
 
 			// Reopening with the stored params, as a saved project does (no dialog)
-			Assert.Empty(WithDialogs(() => Opened = UDB.ReopenDatabase(1), F => false));
-			Assert.True(Opened);
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(1)));
 			Assert.Single(UDB.DS.Tables[0].Rows);
 		}
 	}

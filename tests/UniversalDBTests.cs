@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using VALSANO.UniversalDB;
 using Xunit;
@@ -123,7 +124,7 @@ namespace FuzzyDupes.Tests
 		[InlineData(false)]
 		public void ReopenDatabase_Text_FromConnectionParams(bool AsBool)
 		{
-			string F = WriteFile("r.csv", "Name,Amount\n\"Lee, Ann\",2.5\nBob,3\n", 850);
+			string F = WriteFile("r.csv", "Name,Amount\n\"Lee, Änn\",2.5\nBob,3\n", 850);
 			Hashtable P = new Hashtable();
 			P["Filename"] = F;
 			P["Delimiter"] = ",";
@@ -137,7 +138,7 @@ namespace FuzzyDupes.Tests
 
 			DataTable T = U.DS.Tables[0];
 			Assert.Equal(2, T.Rows.Count);
-			Assert.Equal("Lee, Ann", T.Rows[0]["Name"]);
+			Assert.Equal("Lee, Änn", T.Rows[0]["Name"]);
 			Assert.Equal(2.5, T.Rows[0]["Amount"]);
 			Assert.Equal(UniversalDB.DBFTypes.DBFTypeText, U.dbType);
 			Assert.Equal(F, U.dbName);
@@ -256,9 +257,7 @@ namespace FuzzyDupes.Tests
 
 		private static string[] ColumnNames(DataTable T)
 		{
-			string[] S = new string[T.Columns.Count];
-			for (int i = 0; i < S.Length; i++) S[i] = T.Columns[i].ColumnName;
-			return S;
+			return T.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
 		}
 	}
 }

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 using VALSANO.UniversalDB;
 using Xunit;
 
@@ -19,7 +17,7 @@ namespace FuzzyDupes.Tests
 
 		public WabTests()
 		{
-			File.Copy(Path.Combine(DataDir(), "AddressBook.vcf"), FileName);
+			File.Copy(TestData.Data("AddressBook.vcf"), FileName);
 		}
 
 		public void Dispose()
@@ -28,48 +26,25 @@ namespace FuzzyDupes.Tests
 			Environment.SetEnvironmentVariable("FUZZYDUPES_WAB_FILE", null);
 		}
 
-		private static string DataDir([CallerFilePath] string Source = "")
-		{
-			return Path.Combine(Path.GetDirectoryName(Source), "data");
-		}
-
 		/// <summary>
 		/// OpenWAB with the dialog, as a user would: the file (or, with null, the standard book) and OK.
 		/// </summary>
 		private static bool OpenWithDialog(UniversalDB UDB, string File)
 		{
-			Timer T = new Timer();
-			T.Interval = 100;
-			bool Done = false;
-			// Anything open after the dialog (an error message) is closed, so a failure cannot
-			// hang the test.
-			T.Tick += (s, e) =>
+			using (Dialogs D = new Dialogs())
 			{
-				foreach (Form F in Application.OpenForms.Cast<Form>().ToList())
+				D.Answer<frmSelectWab>(Dlg =>
 				{
-					frmSelectWab Dlg = F as frmSelectWab;
-					if (Dlg == null || Done)
-					{
-						F.Close();
-						continue;
-					}
-					Done = true;
 					if (File != null)
 					{
 						Dlg.txtFilename.Text = File;
 						Dlg.radFile.Checked = true;
 					}
 					Dlg.AcceptButton.PerformClick();
-				}
-			};
-			T.Start();
-			try
-			{
-				return UDB.OpenWAB();
-			}
-			finally
-			{
-				T.Dispose();
+				});
+				bool OK = UDB.OpenWAB();
+				D.Check();
+				return OK;
 			}
 		}
 
@@ -120,10 +95,7 @@ namespace FuzzyDupes.Tests
 		[Fact]
 		public void DeletesAnEntryThroughTheEditor()
 		{
-			clsProject P = new clsProject();
-			P.DBMS = UniversalDB.DBFTypes.DBFTypeWAB;
-			P.ConnectionParams["Filename"] = FileName;
-			P.ID = "EntryID";
+			clsProject P = TestData.AddressBook(FileName);
 			Assert.True(P.CanDelete);
 
 			EditBase EB = P.GetEditBase();
