@@ -274,6 +274,31 @@ namespace FuzzyDupes.Tests
 			Assert.Equal("ID", P.ID);
 			Assert.True(P.CollFields.GetItem("LastName").Cluster);
 			Assert.True(P.CollFields.GetItem("City").DSearch);
+
+			// An address book finished with OK on the first tab keeps its preset ID and deletes in the book.
+			string Book = Path.Combine(Dir, "Book.vcf");
+			File.Copy(TestData.Data("AddressBook.vcf"), Book);
+			Answer<frmProjectWizard>(W =>
+			{
+				Get<Janus.Windows.EditControls.UIComboBox>(W, "cboDataSource").SelectedIndex = 5;
+				Click(W, "cmdOpenDatabase");
+				OK(W);
+			});
+			Answer<frmSelectWab>(W =>
+			{
+				W.txtFilename.Text = Book;
+				W.radFile.Checked = true;
+				W.AcceptButton.PerformClick();
+			});
+			Say(DialogResult.Yes);
+			Choose(Path.Combine(Dir, "Book.prj"));
+			Run("mnuProjectNew");
+			Assert.Equal("EntryID", modGlobal.Project.ID);
+			Search(true);
+			Select("GRDDupes", "7");
+			Say(DialogResult.Yes);
+			Run("mnuDeleteRecord");
+			Assert.Equal(2, EntriesIn(Book));
 		}
 
 		[Fact]

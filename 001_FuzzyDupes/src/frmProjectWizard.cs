@@ -650,8 +650,9 @@ namespace FuzzyDupes
 					Opt.NormalizeRule3 = Strings.GetSafeString(Row["Rule3"]);
 				}
 			}
-			// Copied from the combo text, so it can be empty when the first entry is selected.
-			pProject.ID = cboIdentity.Text; //Update ID field as set in 3rd tab.
+			// Copied from the combo text, so it can be empty when the first entry is selected. The
+			// combo has no items before the fields tab was filled: the preset ID stays then.
+			if (cboIdentity.Items.Count > 0) pProject.ID = cboIdentity.Text; //Update ID field as set in 3rd tab.
 			
 			// Validation runs after the fields are copied because IsValid reads the cluster and
 			// dupe search flags from pProject.CollFields.
