@@ -311,7 +311,15 @@ namespace FuzzyDupes.Tests
 			UICommand Entry = Get<UICommand>(Main, "mnuFile").Commands.First(c => c.Key == "MRU");
 			Assert.Equal(Prj, Entry.TagString);
 
+			// Closed while the records are scrolled sideways (a click on the right arrow of the
+			// scroll bar, once the window has laid it out), the grid still paints.
+			Application.DoEvents();
+			ScrollBar Sideways = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", Any).GetValue(Grid("grdDatabase").GRD);
+			foreach (string M in new[] { "OnMouseDownSB", "OnMouseUpSB" })
+				typeof(ScrollBar).GetMethod(M, Any).Invoke(Sideways, new object[] { Sideways, new MouseEventArgs(MouseButtons.Left, 1, Sideways.Width - 5, Sideways.Height / 2, 0) });
+			Assert.True(Grid("grdDatabase").GRD.HorizontalScrollingOffset > 0);
 			Run("mnuProjectClose");
+			Application.DoEvents();
 			Assert.Null(Grid("grdDatabase").DS);
 			Assert.Equal(modGlobal.DialogTitle, Main.Text);
 			Assert.False(Enabled("mnuDupeSearch"));
@@ -607,6 +615,7 @@ namespace FuzzyDupes.Tests
 			});
 			Run("mnuSelectColumns");
 			Assert.False(G.RootTable.Columns["Email"].Visible);
+			Assert.Equal(10, G.SelectedItems.Count);
 
 			Answer<frmGridPrintOptions>(OK);
 			Answer<PrintPreviewDialog>(F =>
@@ -694,11 +703,20 @@ namespace FuzzyDupes.Tests
 			Answer<frmNormalizeListEditor>(F =>
 			{
 				GridEX Sets = Get<GridEX>(F, "grdFormats"), Rules = Get<GridEX>(F, "grdRules");
-				Wait(() => Rules.Visible && Rules.RecordCount > 0);
+				Wait(() => !Get<Timer>(F, "timer_load").Enabled && Rules.Visible && Rules.RecordCount > 0);
 
 				// A new set, renamed, then deleted.
 				Click(F, "cmdFormatNew");
 				Assert.Equal("New set", Sets.CurrentRow.Cells["FormatName"].Value);
+				// A rule typed into its empty new row and taken with Enter belongs to it, and a new
+				// empty row is offered again.
+				Wait(() => Rules.Visible && Rules.RowCount == 1);
+				Rules.CurrentCell = Rules.Rows[0].Cells["Find"];
+				Rules.BeginEdit(true);
+				Rules.EditingControl.Text = "PLATZ";
+				Call(Rules, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Enter));
+				Assert.Equal(RowType.NewRecord, Rules.GetRow(1)?.RowType);
+				Assert.Equal(Sets.CurrentRow.Cells["ID"].Value, Rules.GetRow(0).Cells["FormatID"].Value);
 				Click(F, "cmdFormatEdit");
 				Assert.Equal("Old set", Sets.CurrentRow.Cells["FormatName"].Value);
 				Click(F, "cmdFormatDelete");

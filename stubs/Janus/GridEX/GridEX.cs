@@ -128,6 +128,10 @@ namespace Janus.Windows.GridEX
 
 		private void ClearStructure()
 		{
+			// Mono malt eine seitlich verschobene Ansicht ohne Spalten nicht: erst zur ersten Spalte
+			restoring = true;
+			try { if (CurrentCell != null) SetCurrent(CurrentCellAddress.Y, -1); }
+			finally { restoring = false; }
 			RootTable = null;
 			rows = new List<GridEXRow>();
 			selectedItems = null;
@@ -443,6 +447,16 @@ namespace Janus.Windows.GridEX
 			{
 				if (ColumnCount > 0 && base.RowCount != rows.Count)
 				{
+					// Mono entfernt beim Verkleinern Zeile für Zeile, mit der letzten Spalte aber alle auf
+					// einmal: die Spalten kommen heraus und wieder hinein
+					if (rows.Count < base.RowCount)
+					{
+						List<DataGridViewColumn> order = DisplayOrder(), columns = base.Columns.Cast<DataGridViewColumn>().ToList();
+						CurrentCell = null;
+						for (int i = columns.Count - 1; i >= 0; i--) base.Columns.RemoveAt(i);
+						base.Columns.AddRange(columns.ToArray());
+						SetDisplayOrder(order);
+					}
 					base.RowCount = rows.Count;
 					FitColumns();
 				}
@@ -451,6 +465,9 @@ namespace Janus.Windows.GridEX
 				if (MultiSelect)
 					foreach (object id in selected)
 						if (positions.TryGetValue(id, out p)) base.Rows[p].Selected = true;
+				// Eine vorher unmarkierte aktuelle Zeile bleibt unmarkiert
+				if (MultiSelect && current != null && target >= 0 && target < base.RowCount && Equals(rows[target].Id, current) && !selected.Contains(current))
+					base.Rows[target].Selected = false;
 			}
 			finally { restoring = false; }
 			Invalidate();
@@ -634,6 +651,20 @@ namespace Janus.Windows.GridEX
 				try { view.Table.Rows.Add(newRow); } catch (Exception) { }
 			newRow = null;
 			MarkDirty();
+		}
+
+		// Enter und das Verlassen des Rasters übernehmen die neue Zeile auch ohne Zeilenwechsel
+		protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+		{
+			bool done = base.ProcessDataGridViewKey(e);
+			if (e.KeyCode == Keys.Enter) CommitNewRow(CurrentCellAddress.Y);
+			return done;
+		}
+
+		protected override void OnLeave(EventArgs e)
+		{
+			UpdateData();
+			base.OnLeave(e);
 		}
 
 		protected override void OnSelectionChanged(EventArgs e)
