@@ -783,21 +783,33 @@ namespace FuzzyDupes.Tests
 				Assert.Equal(InheritableBoolean.True, Get<UICommand>(Main, "mnuLanguageGerman").Checked);
 				Assert.Equal(InheritableBoolean.False, Get<UICommand>(Main, "mnuLanguageEnglish").Checked);
 
+				// Each style has its colours: the main window's change, and so do those of a dialog
+				// it registered, while the dialog is open.
+				Control Bar = Get<Control>(Main, "StatusBar1");
+				Run("mnuGUIStandard");
+				System.Drawing.Color Standard = Bar.BackColor;
 				Run("mnuGUIXP");
 				Assert.Equal("XP", modGlobal.GetMySetting("GUIStyle", ""));
 				Assert.Equal("XP", Get<Janus.Windows.Common.VisualStyleManager>(Main, "VisualStyleManager1").DefaultColorScheme);
 				Assert.Equal(InheritableBoolean.True, Get<UICommand>(Main, "mnuGUIXP").Checked);
 				Assert.Equal(InheritableBoolean.False, Get<UICommand>(Main, "mnuGUIVista").Checked);
+				Assert.NotEqual(Standard, Bar.BackColor);
+
+				Answer<frmLicense>(F =>
+				{
+					Assert.Equal(Bar.BackColor, F.BackColor);
+					Press(Main, "mnuGUIVista");
+					Assert.Equal(Bar.BackColor, F.BackColor);
+					F.Close();
+				});
+				Run("mnuRegister");
+				Assert.Equal("frmLicense", Shown.Last());
 			}
 			finally
 			{
 				modGlobal.SaveMySetting("GUILanguage", Language);
 				modGlobal.SaveMySetting("GUIStyle", Style);
 			}
-
-			Answer<frmLicense>(F => F.Close());
-			Run("mnuRegister");
-			Assert.Equal("frmLicense", Shown.Last());
 		}
 
 		[Fact]
