@@ -135,8 +135,18 @@ namespace Janus.Windows.GridEX
 			RootTable = null;
 			rows = new List<GridEXRow>();
 			selectedItems = null;
+			TakeColumns();
 			base.Rows.Clear();
-			base.Columns.Clear();
+		}
+
+		// Nimmt die Spalten von hinten heraus: mit der letzten leert Mono alle Zeilen auf einmal, während
+		// Rows.Clear und ein kleinerer RowCount sie einzeln entfernen
+		private List<DataGridViewColumn> TakeColumns()
+		{
+			List<DataGridViewColumn> columns = base.Columns.Cast<DataGridViewColumn>().ToList();
+			CurrentCell = null;
+			for (int i = columns.Count - 1; i >= 0; i--) base.Columns.RemoveAt(i);
+			return columns;
 		}
 
 		public void Refetch()
@@ -447,14 +457,11 @@ namespace Janus.Windows.GridEX
 			{
 				if (ColumnCount > 0 && base.RowCount != rows.Count)
 				{
-					// Mono entfernt beim Verkleinern Zeile für Zeile, mit der letzten Spalte aber alle auf
-					// einmal: die Spalten kommen heraus und wieder hinein
+					// Verkleinern: die Spalten kommen heraus und wieder hinein
 					if (rows.Count < base.RowCount)
 					{
-						List<DataGridViewColumn> order = DisplayOrder(), columns = base.Columns.Cast<DataGridViewColumn>().ToList();
-						CurrentCell = null;
-						for (int i = columns.Count - 1; i >= 0; i--) base.Columns.RemoveAt(i);
-						base.Columns.AddRange(columns.ToArray());
+						List<DataGridViewColumn> order = DisplayOrder();
+						base.Columns.AddRange(TakeColumns().ToArray());
 						SetDisplayOrder(order);
 					}
 					base.RowCount = rows.Count;
