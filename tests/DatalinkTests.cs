@@ -21,7 +21,7 @@ namespace FuzzyDupes.Tests
 		}
 
 		// Runs SQL on the test database directly (the data link without its Provider part).
-		private static DataTable Sql(string SQL)
+		internal static DataTable Sql(string SQL)
 		{
 			using (OdbcConnection C = new OdbcConnection(string.Join(";", Datalink().Split(';').Where(P => !P.Trim().StartsWith("Provider=", StringComparison.OrdinalIgnoreCase)))))
 			{
@@ -32,7 +32,7 @@ namespace FuzzyDupes.Tests
 			}
 		}
 
-		private static Hashtable Params(string Table)
+		internal static Hashtable Params(string Table)
 		{
 			Hashtable P = new Hashtable();
 			P["Connectionstring"] = Datalink();

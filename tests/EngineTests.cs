@@ -117,6 +117,9 @@ namespace FuzzyDupes.Tests
             Assert.Equal(92.31, S.simil_mean("MUELLER", "MULLER"), 2);
             Assert.Equal(100, S.simil_mean("", ""));
             Assert.Equal(0, S.simil_mean("", "x"));
+            // "xyz" stands on both sides of ABCD in the first string and once in the second: it
+            // counts once (on the left, crossed), so the score stays below 100.
+            Assert.Equal(69.44, S.g_simil("xyzABCDqxyz", "ABCDxyz"), 2);
         }
 
         [Fact]
@@ -130,6 +133,8 @@ namespace FuzzyDupes.Tests
             Assert.Equal("P236", SX.GenerateSoundEx("Pfister", 4, true));
             Assert.Equal("L000", SX.GenerateSoundEx("Lee", 4, true));
             Assert.Equal("L", SX.GenerateSoundEx("Lee", 4, false));
+            // H and W do not separate: the L after the H is coded.
+            Assert.Equal("A240", SX.GenerateSoundEx("Ashley", 4, true));
         }
 
         [Fact]

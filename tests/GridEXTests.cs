@@ -12,7 +12,7 @@ using Xunit;
 namespace FuzzyDupes.Tests
 {
 	// The grid rules a grouped dupe result rests on: the group rows count in the grid positions
-	// with RowType.TableHeader before the records of their group, so frmMain's
+	// with RowType.GroupHeader before the records of their group, so frmMain's
 	// GetCurrentGroupIndices and DeleteFromGroup find and remove the current group.
 	public class GridEXTests : IDisposable
 	{
@@ -42,7 +42,7 @@ namespace FuzzyDupes.Tests
 
 		// Group rows as [key], records by name, in grid positions.
 		private string Layout() => string.Join(" ", Enumerable.Range(0, grid.GRD.RowCount).Select(i => grid.GRD.GetRow(i))
-			.Select(R => R.RowType == RowType.TableHeader ? "[" + R.Cells["FuzzyDupesID"].Value + "]" : (string)R.Cells["Name"].Value));
+			.Select(R => R.RowType == RowType.GroupHeader ? "[" + R.Cells["FuzzyDupesID"].Value + "]" : (string)R.Cells["Name"].Value));
 
 		// frmMain's own method; it reads only the grid it is given, so frmMain is not constructed.
 		private static List<int> GetCurrentGroupIndices(KSGridMain GRD)

@@ -254,6 +254,10 @@ namespace FuzzyDupes.Tests
 				Fields.Rows.Find("LastName").ItemArray = new object[] { "LastName", true, true, 1.0, true };
 				foreach (string F in new[] { "FirstName", "Street", "City" })
 					Fields.Rows.Find(F)["DSearch"] = true;
+				// Back on the first tab and on again, the same table keeps the choices made.
+				Get<UITab>(W, "TabMain").TabPages["tbDatabase"].Selected = true;
+				Click(W, "cmdNext1");
+				Click(W, "cmdNext2");
 				Click(W, "cmdNext3");
 				Click(W, "cmdNext4");
 				OK(W);
@@ -367,11 +371,16 @@ namespace FuzzyDupes.Tests
 		}
 
 		[Fact]
-		public void ExitAsksToSaveAChangedProject()
+		public void CloseAndExitAskToSaveAChangedProject()
 		{
 			Open(AddressesProject());
 			modGlobal.Project.Threshold = 85;
 			modGlobal.Project.Dirty = true;
+			Say(DialogResult.Cancel);
+			Run("mnuProjectClose");
+			Assert.Equal(Resources.QProjectSaveCurrent, Shown.Last());
+			Assert.Equal(12, Table("grdDatabase").Rows.Count);
+
 			Say(DialogResult.Cancel);
 			Run("mnuExit");
 			Assert.Equal(Resources.QProjectSaveCurrent, Shown.Last());
@@ -503,6 +512,28 @@ namespace FuzzyDupes.Tests
 			Assert.Equal(Resources.NRecordsDeleted.Replace("%1", "1"), Shown.Last());
 			Assert.Equal(new[] { "7" }, Column(Table("GRDDupes"), "EntryID"));
 			Assert.Equal(2, EntriesIn(Book));
+
+			// From a data link: the connection the delete opens is closed again.
+			DatalinkTests.Sql("DROP TABLE IF EXISTS dl_jobs; CREATE TABLE dl_jobs (id integer PRIMARY KEY, lastname text, firstname text);"
+				+ " INSERT INTO dl_jobs VALUES (1, 'Meier', 'Hans'), (2, 'Meier', 'Hans'), (3, 'Schulz', 'Eva')");
+			clsProject P = new clsProject();
+			P.DBMS = UniversalDB.DBFTypes.DBFTypeDatalink;
+			P.ConnectionParams = DatalinkTests.Params("dl_jobs");
+			P.ID = "id";
+			P.CollFields.Add("lastname", true, true, 1, true, true, "LASTNAME", "", "");
+			P.CollFields.Add("firstname", false, true, 1, false, true, "FIRSTNAME", "", "");
+			Open(SaveProject(P, "Link.prj"));
+			Search(false);
+			Check("2");
+			Func<long> Connections = () => Convert.ToInt64(DatalinkTests.Sql("SELECT count(*) FROM pg_stat_activity WHERE datname = current_database() AND pid <> pg_backend_pid()").Rows[0][0]);
+			long Before = Connections();
+			DeleteOptions(true);
+			Say(DialogResult.Yes);
+			Say(DialogResult.OK);
+			Run("mnuDeleteChecked");
+			Assert.Equal(Resources.NRecordsDeleted.Replace("%1", "1"), Shown.Last());
+			Assert.True(Connections() <= Before);
+			Assert.Equal(2, DatalinkTests.Sql("SELECT id FROM dl_jobs").Rows.Count);
 		}
 
 		[Fact]
@@ -722,10 +753,17 @@ namespace FuzzyDupes.Tests
 				Click(F, "cmdFormatDelete");
 				Assert.Equal(-1, Position(Sets, "FormatName", "Old set"));
 
+				// A description belongs to its set, also when the selection moves on twice before
+				// the next set is shown.
+				Sets.MoveTo(Position(Sets, "ID", "CITY"));
+				Wait(() => !Get<Timer>(F, "timer_seek").Enabled);
+				Get<Janus.Windows.GridEX.EditControls.EditBox>(F, "txtDescription").Text = "Towns";
+				Sets.MoveTo(Position(Sets, "ID", "COUNTRY"));
+
 				// The last-name set inherits the standard set and gets a first rule that parts
 				// Meier (5) and Meyer (6): inserted above the last rule and moved up.
 				Sets.MoveTo(Position(Sets, "ID", "LASTNAME"));
-				Wait(() => Rules.RecordCount == 4);
+				Wait(() => !Get<Timer>(F, "timer_seek").Enabled && Rules.RecordCount == 4);
 				Get<Janus.Windows.EditControls.UIComboBox>(F, "cboInherits1").SelectedValue = "STANDARD";
 				Action<string> Step = Key =>
 				{
@@ -741,6 +779,14 @@ namespace FuzzyDupes.Tests
 					Step(Key);
 				Assert.Equal(5, Rules.RecordCount);
 				Assert.Equal("BAUMGARTNER", Rules.GetRow(0).Cells["Replace"].Value);
+				// A rule file that cannot be written keeps the editor open with its edits.
+				File.Delete(NormalizeFile);
+				Directory.CreateDirectory(NormalizeFile);
+				Say(DialogResult.OK);
+				OK(F);
+				bool StaysOpen = F.Visible;
+				Directory.Delete(NormalizeFile);
+				Assert.True(StaysOpen);
 				OK(F);
 			});
 			Answer<frmNormalizeFormat>(F =>
@@ -762,6 +808,7 @@ namespace FuzzyDupes.Tests
 			DataSet Saved = new DataSet();
 			Saved.ReadXml(NormalizeFile);
 			Assert.Equal("STANDARD", Saved.Tables["Formats"].Select("ID = 'LASTNAME'")[0]["Inherits1"]);
+			Assert.Equal(new object[] { "Towns", "Country names to country codes" }, Saved.Tables["Formats"].Select("ID IN ('CITY', 'COUNTRY')", "ID").Select(r => r["Description"]));
 			Assert.Equal(new[] { "BAUMGARTNER", "MEIER", "MEIER", "MEIER", "SCHMIDT" }, Saved.Tables["Rules"].Select("FormatID = 'LASTNAME'").Select(r => r["Replace"]));
 			Assert.Empty(Saved.Tables["Formats"].Select("FormatName = 'Old set'"));
 

@@ -89,9 +89,13 @@ namespace FuzzyDupes.Tests
 			Assert.Equal(new[] { "C1;S1", "C2;S1", "C3;S1" }, UDB.DS.Tables[0].Rows.Cast<DataRow>().Select(R => (string)R["EntryID"]));
 			Assert.Equal("Business", Row(UDB, "C3;S1")["Folder"]);
 
-			// Again from the params the open left behind; the row cap stops before the subfolder.
-			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, UDB.ConnectionParams, 1)));
+			// Again from the params the open left behind, with the folder of the other store: the
+			// row cap stops in the first folder, and every ticked folder stays in the params.
+			Hashtable Capped = (Hashtable)UDB.ConnectionParams.Clone();
+			Capped["Folder003"] = "S2-F1";
+			Assert.True(Dialogs.None(() => UDB.ReopenDatabase(UniversalDB.DBFTypes.DBFTypeOutlook, Capped, 1)));
 			Assert.Equal("C1;S1", UDB.DS.Tables[0].Rows.Cast<DataRow>().Single()["EntryID"]);
+			Assert.Equal(3, UDB.ConnectionParams.Count);
 		}
 
 		[Fact]

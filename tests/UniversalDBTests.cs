@@ -237,6 +237,12 @@ namespace FuzzyDupes.Tests
 		}
 
 		[Fact]
+		public void AccessConnectionString_CarriesTheDatabasePassword()
+		{
+			Assert.Contains("Jet OLEDB:Database Password=geheim;", new UniversalDB().GetAccessConnectionStringPW("a.accdb", "admin", "", "geheim"));
+		}
+
+		[Fact]
 		public void CTableName_NameForms()
 		{
 			CTableName N = new CTableName("db", "dbo", "My Table", "<V>");

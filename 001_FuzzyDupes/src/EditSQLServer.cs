@@ -42,12 +42,14 @@ namespace FuzzyDupes
 			// concatenated into the statement text as given.
 			string SQL = "delete from " + tb + " WHERE " + GUIDKeyFieldName + "=@ID";
 
-			SqlCommand Cmd = new SqlCommand();
-			Cmd.Connection = Conn;
+			using (SqlCommand Cmd = new SqlCommand())
+			{
+				Cmd.Connection = Conn;
 
-			Cmd.CommandText = SQL;
-			Cmd.Parameters.AddWithValue("@ID", ID);
-			Cmd.ExecuteNonQuery();
+				Cmd.CommandText = SQL;
+				Cmd.Parameters.AddWithValue("@ID", ID);
+				Cmd.ExecuteNonQuery();
+			}
 
 			return true;
 		}

@@ -1921,7 +1921,10 @@ namespace FuzzyDupes
 
 		private void SetProjectEventHandlers()
 		{
+			// Removed first, so a project whose handlers are already set gets each only once.
+			modGlobal.Project.UDB.ShowStatus -= UDB_ShowStatus;
 			modGlobal.Project.UDB.ShowStatus += UDB_ShowStatus;
+			modGlobal.Project.UDB.ProgressChange -= UDB_ProgressChange;
 			modGlobal.Project.UDB.ProgressChange += UDB_ProgressChange;
 			// Every operation that replaces the project or works on a clone must call this again,
 			// or Esc and progress would act on an old object.
@@ -2125,6 +2128,10 @@ namespace FuzzyDupes
 
 		private void mnuProjectClose_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
 		{
+			if (!AskSaveProjekt()) {
+				return;
+			}
+
 			//Projekt schließen
 			modGlobal.Project.CloseProject();
 			SetTitle();
@@ -2755,12 +2762,12 @@ namespace FuzzyDupes
 			// Walks up from the current row until the group header to collect the rows of the
 			// current group. Row 0 is never added, because the loop stops at i > 0. The second
 			// loop then walks down from the row after the start.
-			while (i > 0 && GRD.GRD.GetRow(i).RowType != Janus.Windows.GridEX.RowType.TableHeader) {
+			while (i > 0 && GRD.GRD.GetRow(i).RowType != Janus.Windows.GridEX.RowType.GroupHeader) {
 				arr.Add(i);
 				i--;
 			}
 			i = StartRow + 1;
-			while (i < GRD.GRD.RowCount && GRD.GRD.GetRow(i).RowType != Janus.Windows.GridEX.RowType.TableHeader) {
+			while (i < GRD.GRD.RowCount && GRD.GRD.GetRow(i).RowType != Janus.Windows.GridEX.RowType.GroupHeader) {
 				arr.Add(i);
 				i++;
 			}
@@ -3101,9 +3108,8 @@ namespace FuzzyDupes
 
 				modGlobal.InfoMsgBox(msg);
 
-				// Reloads the table so that the grid no longer shows deleted records.
-				// RequeryDatabase then applies the MaxRecords limit again.
-				OpenDataGridAll(true);
+				// Reloads the table, with the MaxRecords limit, so that the grid no longer shows
+				// deleted records; the state set above stays.
 				RequeryDatabase();
 			}
 		}
@@ -4007,6 +4013,7 @@ namespace FuzzyDupes
 
 				//Alle ausgesuchten Rows nach und nach physikalisch löschen
 				if (!EB.OpenConnection()) {
+					EB.Dispose();
 					return;
 				}
 
@@ -4014,7 +4021,7 @@ namespace FuzzyDupes
 				ShowProgress(0);
 				int LastProgress = 0;
 				int ThisProgress = 0;
-				int NRows = GRDDupes.DS.Tables[0].Rows.Count;
+				int NRows = AryRows.Count;
 				int i2 = 0;
 				object id = null;
 
@@ -4027,8 +4034,8 @@ namespace FuzzyDupes
 					try {
 						if (EB.DeleteRecord(id)) {
 							// Despite its name, iErr counts successful deletes, and that count is
-							// what the final message reports. Exceptions are swallowed, so a
-							// failed row is simply not counted.
+							// what the final message reports. A failed row is not counted; the
+							// message reports it among the records that could not be deleted.
 							iErr = iErr + 1;
 							CRow.Delete();
 						}
@@ -4050,13 +4057,18 @@ namespace FuzzyDupes
 					}
 
 				}
+				EB.Dispose();
 				// 100 hides the progress bar and enables the GUI again, so the call is needed even
 				// after Esc.
 				ShowProgress(100);
 
 				ShowStatus();
 
-				modGlobal.InfoMsgBox(Resources.NRecordsDeleted.Replace("%1", iErr.ToString()));
+				string msg = Resources.NRecordsDeleted.Replace("%1", iErr.ToString());
+				if (i2 - iErr > 0) {
+					msg = msg + "\r\n" + Resources.NRecordsDeletedErrors.Replace("%1", (i2 - iErr).ToString());
+				}
+				modGlobal.InfoMsgBox(msg);
 			}
 		}
 

@@ -251,14 +251,16 @@ namespace FuzzyDupes
 
 		/// <summary>
 		/// Pending grid edits are committed first, then the side panel is written to its row, and
-		/// only then is the dataset saved, so the file holds the last edits.
+		/// only then is the dataset saved, so the file holds the last edits. When saving fails the
+		/// editor stays open with its edits.
 		/// </summary>
 		private void cmdOK_Click(System.Object sender, System.EventArgs e)
 		{
 			grdFormats.Update();
 			grdRules.Update();
 			SafeChanges(OldFormGUID);
-			SafeFormats(DefaultFilename());
+			if (!SafeFormats(DefaultFilename()))
+				return;
 			bOK = true;
 			this.Close();
 		}
@@ -323,9 +325,9 @@ namespace FuzzyDupes
 
 		/// <summary>
 		/// Writes the description and the three inherited sets from the side panel back to the row
-		/// with the given ID. This only happens when the panel was edited since it was last filled.
-		/// It returns false when no set is tracked or the row is gone, for example after a delete.
-		/// Empty values are stored through ConvertNull.
+		/// with the given ID. This only happens when the panel was edited since it was last filled
+		/// or written. It returns false when no set is tracked or the row is gone, for example after
+		/// a delete. Empty values are stored through ConvertNull.
 		/// </summary>
 		private bool SafeChanges(string GUID)
 		{
@@ -341,6 +343,7 @@ namespace FuzzyDupes
 				r["Inherits1"] = Strings.ConvertNull(Strings.GetSafeString(cboInherits1.SelectedValue));
 				r["Inherits2"] = Strings.ConvertNull(Strings.GetSafeString(cboInherits2.SelectedValue));
 				r["Inherits3"] = Strings.ConvertNull(Strings.GetSafeString(cboInherits3.SelectedValue));
+				bDataChanged = false;
 			}
 			else
 			{

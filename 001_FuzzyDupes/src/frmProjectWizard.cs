@@ -1140,7 +1140,7 @@ namespace FuzzyDupes
 		{
 			bool Return = true;
 			// The grids are refilled only when the database name or table name differs from the
-			// last loaded ones, or bTableChanged is set.
+			// last loaded ones, or bTableChanged is set; a refill remembers the loaded names.
 			if (LastDBName != pProject.UDB.dbName || 
 				LastTableName != pProject.UDB.Tablename || 
 				bTableChanged)
@@ -1149,6 +1149,9 @@ namespace FuzzyDupes
 				if(Return)
 				{
 					Return = FillGridNormalize();
+					LastDBName = pProject.UDB.dbName;
+					LastTableName = pProject.UDB.Tablename;
+					bTableChanged = false;
 				}
 			}
 			return Return;

@@ -153,16 +153,18 @@ namespace VALSANO.FuzzyDupesNet
 				find_biggest_substring(SS1, SS1.Length, SS2, SS2.Length, ref ssSame);
 				find_biggest_substring(SS1, SS1.Length, YL, YL.Length, ref ssCross);
 				// Only the larger of the same-side and crossed candidates is followed; on a tie
-				// the crossed one wins.
+				// the crossed one wins. The part of S2 it matched is not offered to XL again.
 				if (ssCross.len > 0 || ssSame.len > 0) 
 				{
 					if (ssSame.len > ssCross.len) 
 					{
 						ksimil(SS1, SS2, ref ssSame, TwistFactor, Depth + 1);
+						SS2 = "";
 					}
 					else 
 					{
 						ksimil(SS1, YL, ref ssCross, TwistFactor * TwistAttenuation, Depth + 1);
+						YL = "";
 					}
 				}
 				// ssSame and ssCross are reused here; find_biggest_substring overwrites o1, o2 and

@@ -366,11 +366,10 @@ namespace VALSANO.UniversalDB
 					R = "Provider=Microsoft.ACE.OLEDB.12.0;" 
 						+ "Data Source=" + Filename + ";" 
 						+ "User Id=" + UserID + ";" 
-						+ "Password=" + Password + ";";
+						+ "Password=" + Password + ";" 
+						+ "Jet OLEDB:Database Password=" + DBPassword + ";";
 					break;
 					
-				// Only the Jet string carries the database password; the ACE branch leaves
-				// DBPassword out.
 				default:
 					//Connectionstring: 
 					R = "Provider=Microsoft.Jet.OLEDB.4.0;" 
@@ -587,7 +586,12 @@ namespace VALSANO.UniversalDB
 				//Dialog zeigen
 				Dlg.ShowDialog(pParentForm);
 				if (pParentForm!=null) pParentForm.Update();				
-				if (!Dlg.bOK) return null;
+				if (!Dlg.bOK)
+				{
+					Dlg.Dispose();
+					R.Dispose();
+					return null;
+				}
 
 				//Wenn OK
 				Tablename = Dlg.SelectedTablename;
@@ -898,7 +902,12 @@ namespace VALSANO.UniversalDB
 				//Dialog zeigen
 				Dlg.ShowDialog(pParentForm);
 				if (pParentForm!=null) pParentForm.Update();				
-				if (!Dlg.bOK) return null;
+				if (!Dlg.bOK)
+				{
+					Dlg.Dispose();
+					R.Dispose();
+					return null;
+				}
 
 				//Wenn OK
 				Tablename = Dlg.SelectedTablename;
@@ -1504,7 +1513,12 @@ namespace VALSANO.UniversalDB
 
 				Dlg.ShowDialog(pParentForm);
 				if (pParentForm!=null) pParentForm.Update();
-				if (!Dlg.bOK) return null;
+				if (!Dlg.bOK)
+				{
+					Dlg.Dispose();
+					R.Dispose();
+					return null;
+				}
 
 				//Tabellennamen merken
 				Tablename = Dlg.SelectedTagObject.TableName;
@@ -2480,6 +2494,7 @@ namespace VALSANO.UniversalDB
 				//Angabe dann merken
 				if (!Dlg.bOK) 
 				{
+					Dlg.Dispose();
 					if(R != null) 
 					{
 						modGlobal.ReleaseComObject(R);
@@ -2749,6 +2764,7 @@ namespace VALSANO.UniversalDB
 							RaiseEventShowStatus("", false);
 							modGlobal.ErrMsgBox(ex.Message);
 							Recordset = null;
+							modGlobal.ReleaseComObject(R);
 							R = null;
 							return false;
 						default:

@@ -135,9 +135,9 @@ namespace VALSANO.UniversalDB
         /// <summary>
         /// Adds a tree node for each contact folder below objFolder, recursing into every
         /// subfolder. Non-contact folders get no node, but their subfolders are still searched; a
-        /// contact folder found under one of them is added with nodAdd, which can be null (top
-        /// level) or a node from an earlier sibling. Retry repeats the failed step, Ignore skips
-        /// it, and Abort sets bCancel and stops.
+        /// contact folder found under one of them is added under nodParent (null: top level).
+        /// Retry repeats the failed step, Ignore skips it, and Abort sets bCancel and stops every
+        /// level.
         /// </summary>
         private void AddFolders(ref MAPIFolder objFolder, ref TreeNode nodParent)
         {
@@ -146,15 +146,17 @@ namespace VALSANO.UniversalDB
             TreeNode nodAdd = null;
             DialogResult Rep;
 
+            // Outlook folder collections are 1-based, so the loop runs from 1 to Count
+            // inclusive.
+            i = 1;
             while (true)
             {
                 try
                 {
-                    // Outlook folder collections are 1-based, so the loop runs from 1 to Count
-                    // inclusive.
-                    for (i = 1; i <= objFolder.Folders.Count;
+                    for (; i <= objFolder.Folders.Count;
                          i++)
                     {
+                        nodAdd = nodParent;
                         while (true)
                         {
                             objSubFolder = objFolder.Folders[i];
@@ -203,6 +205,10 @@ namespace VALSANO.UniversalDB
                                 if (objSubFolder.Folders.Count > 0)
                                 {
                                     AddFolders(ref objSubFolder, ref nodAdd);
+                                    if (bCancel)
+                                    {
+                                        return;
+                                    }
                                 }
                             }
                             catch (Exception ex)
@@ -229,8 +235,7 @@ namespace VALSANO.UniversalDB
                     switch (Rep)
                     {
                         case DialogResult.Retry:
-                            // Retry on an outer failure restarts the whole loop from the first
-                            // subfolder, so nodes added before the failure are added again.
+                            // Retry on an outer failure goes on with the subfolder that failed.
                             continue;
                         case DialogResult.Ignore:
                             return;
@@ -744,9 +749,10 @@ namespace VALSANO.UniversalDB
             Items folderContacts = null;
             object Obj = null;
 
-            // Checked on every recursive call, so an abort or the row cap stops the rest of the
-            // tree, not only the current folder.
-            if (bCancel || bCancelMaxRecords)
+            // Checked on every recursive call, so an abort stops the rest of the tree, not only
+            // the current folder. The row cap is kept by AddData, so the ticked folders below
+            // are still collected.
+            if (bCancel)
             {
                 return;
             }

@@ -159,15 +159,17 @@ namespace VALSANO.Wab
     }
     
     /// <summary>
-    /// Allocates an unmanaged block for CWAB and opens the file through it. If Open throws, the
-    /// block is freed before rethrowing. On success, m_wab holds whatever Open returned, and the
-    /// record count is read once here.
+    /// Closes a book that is still open, then allocates an unmanaged block for CWAB and opens the
+    /// file through it. If Open throws or returns null, the block is freed (and the error rethrown,
+    /// or false returned). On success, m_wab holds whatever Open returned, and the record count is
+    /// read once here.
     /// </summary>
     public bool OpenWab(System.String Filename)
     {      
       CWAB* WAB;
       CWAB* pWab; 
 
+      CloseWab();
       pWab = (CWAB*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(CWAB)).ToPointer();
       
       try
@@ -180,6 +182,11 @@ namespace VALSANO.Wab
           System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)pWab);
 
         throw;
+      }
+      if(WAB == null)
+      {
+        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)pWab);
+        return false;
       }
       m_wab = WAB;
       m_RecordCount = WAB->GetRecordCount();

@@ -24,10 +24,11 @@ namespace VALSANO.FuzzyDupesNet.SoundEx
 	    			
 	    			//previous char code
 	    			switch (Char.ToLower(s[i - 1])) {
-	    			// A letter after H or W adds no code, even when its code differs.
+	    			// H and W add no code and do not separate: a letter after them is compared
+	    			// with the code before them.
 	    			case 'h':
 	    			case 'w':
-	    				continue; 
+	    				break; 
 	    			// After a vowel the code is appended even if it repeats the previous code, so
 	    			// a vowel separates equal codes.
 	    			case 'a':

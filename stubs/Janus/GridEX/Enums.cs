@@ -25,8 +25,8 @@ namespace Janus.Windows.GridEX
 
 	public enum SortOrder { Ascending, Descending }
 
-	// Gruppenzeilen melden TableHeader; frmMain.GetCurrentGroupIndices sucht damit die Gruppengrenze
-	public enum RowType { Record, TableHeader, NewRecord }
+	// Gruppenzeilen melden GroupHeader; frmMain.GetCurrentGroupIndices sucht damit die Gruppengrenze
+	public enum RowType { Record, GroupHeader, NewRecord }
 
 	public enum ConditionOperator { Equal, NotEqual }
 

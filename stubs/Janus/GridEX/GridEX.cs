@@ -1,6 +1,6 @@
 // Stand-in for the Janus control suite (Janus.Windows.GridEX), written from the program's calls.
 // The grid: a DataGridView in virtual mode over a DataView or a DataTable. It keeps its own list of
-// display rows - the records after filter and sort, with a group row (RowType.TableHeader) before
+// display rows - the records after filter and sort, with a group row (RowType.GroupHeader) before
 // the records of each group and the new-row line at the bottom - so Row, RowCount, GetRow and
 // SelectedItems count group rows. The list follows the data source's ListChanged events.
 // A DataTable shows its rows in Rows order, so RowIndex is an index into DataTable.Rows; a DataView
@@ -185,7 +185,7 @@ namespace Janus.Windows.GridEX
 				int w = TextRenderer.MeasureText(c.Caption, ColumnHeadersDefaultCellStyle.Font ?? Font).Width + (c.HeaderImage != null ? 40 : 24);
 				if (c.EditType != EditType.CheckBox)
 					foreach (GridEXRow r in rows.Take(500))
-						if (r.RowType != RowType.TableHeader) w = Math.Max(w, TextRenderer.MeasureText(Convert.ToString(c.ToCell(r.GetValue(c.Key))), Font).Width + 8);
+						if (r.RowType != RowType.GroupHeader) w = Math.Max(w, TextRenderer.MeasureText(Convert.ToString(c.ToCell(r.GetValue(c.Key))), Font).Width + 8);
 				c.Width = w;
 			}
 		}
@@ -525,7 +525,7 @@ namespace Janus.Windows.GridEX
 					string key = string.Join("\u0002", groupColumns.Select(c => Convert.ToString(r.GetValue(c.Key))));
 					if (header == null || header.GroupKey != key)
 					{
-						header = new GridEXRow(this, RowType.TableHeader, null, null, -1)
+						header = new GridEXRow(this, RowType.GroupHeader, null, null, -1)
 						{
 							GroupKey = key,
 							GroupColumn = groupColumns[0],
@@ -539,7 +539,7 @@ namespace Janus.Windows.GridEX
 			}
 			for (int i = 0; i < list.Count; i++)
 			{
-				if (list[i].RowType != RowType.TableHeader) continue;
+				if (list[i].RowType != RowType.GroupHeader) continue;
 				int j = i + 1;
 				while (j < list.Count && list[j].RowType == RowType.Record) j++;
 				list[i].GroupCaption += " (" + (j - i - 1) + ")";
@@ -595,7 +595,7 @@ namespace Janus.Windows.GridEX
 
 		protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
 		{
-			if (e.RowIndex >= rows.Count || e.ColumnIndex < 0 || rows[e.RowIndex].RowType == RowType.TableHeader) return;
+			if (e.RowIndex >= rows.Count || e.ColumnIndex < 0 || rows[e.RowIndex].RowType == RowType.GroupHeader) return;
 			GridEXColumn c = Col(e.ColumnIndex);
 			e.Value = c.ToCell(rows[e.RowIndex].GetValue(c.Key));
 		}
@@ -605,7 +605,7 @@ namespace Janus.Windows.GridEX
 			if (e.RowIndex >= rows.Count || e.ColumnIndex < 0) return;
 			GridEXRow r = rows[e.RowIndex];
 			GridEXColumn c = Col(e.ColumnIndex);
-			if (r.RowType == RowType.TableHeader) return;
+			if (r.RowType == RowType.GroupHeader) return;
 			try { r.SetValue(c.Key, c.FromCell(e.Value)); }
 			catch (Exception) { return; }
 			if (r.RowType == RowType.NewRecord) newRowEdited = true;
@@ -614,7 +614,7 @@ namespace Janus.Windows.GridEX
 
 		protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
 		{
-			if (e.RowIndex >= rows.Count || rows[e.RowIndex].RowType == RowType.TableHeader) e.Cancel = true;
+			if (e.RowIndex >= rows.Count || rows[e.RowIndex].RowType == RowType.GroupHeader) e.Cancel = true;
 			base.OnCellBeginEdit(e);
 		}
 
@@ -755,7 +755,7 @@ namespace Janus.Windows.GridEX
 
 		protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
 		{
-			if (e.RowIndex >= 0 && e.RowIndex < rows.Count && rows[e.RowIndex].RowType == RowType.TableHeader)
+			if (e.RowIndex >= 0 && e.RowIndex < rows.Count && rows[e.RowIndex].RowType == RowType.GroupHeader)
 			{
 				// Gruppenzeile: eine Fläche über die ganze Zeile, der Text folgt in OnRowPostPaint
 				bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
@@ -800,7 +800,7 @@ namespace Janus.Windows.GridEX
 		protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
 		{
 			base.OnRowPostPaint(e);
-			if (e.RowIndex >= rows.Count || rows[e.RowIndex].RowType != RowType.TableHeader) return;
+			if (e.RowIndex >= rows.Count || rows[e.RowIndex].RowType != RowType.GroupHeader) return;
 			int left = (RowHeadersVisible ? RowHeadersWidth : 0) + 4;
 			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
 			TextRenderer.DrawText(e.Graphics, rows[e.RowIndex].GroupCaption, StyleFont(FontStyle.Bold),
