@@ -215,7 +215,7 @@ namespace FuzzyDupes.Tests
 		[Fact]
 		public void NormalizeXmlHoldsTheWizardFormats()
 		{
-			string FN = TestData.RepoFile("001_FuzzyDupes/Normalize.xml");
+			string FN = TestData.RepoFile("FuzzyDupes/Normalize.xml");
 			VALSANO.FuzzyDupesNet.NormalizationRules NR = new VALSANO.FuzzyDupesNet.NormalizationRules();
 			NR.LoadFormats(FN);
 			foreach (string ID in new[] { "STANDARD", "DEFAULT", "EMAIL", "FULLNAME", "COMPANYBRANCH", "TITLE", "FIRSTNAME",
