@@ -3,9 +3,6 @@ using VALSANO.FuzzyDupesNet;
 using FuzzyDupes.Properties;
 using System;
 using System.Data;
-using System.Data.Odbc;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace FuzzyDupes
@@ -617,10 +614,10 @@ namespace FuzzyDupes
 			this.grdDatabase.IniFilename = null;
 			this.grdDatabase.MaxRecords = 0;
 			this.grdDatabase.MaxRecordsVisible = false;
-			this.grdDatabase.ODBCConn = (OdbcConnection) null;
-			this.grdDatabase.OLEDBConn = (OleDbConnection) null;
+			this.grdDatabase.ODBCConn = null;
+			this.grdDatabase.OLEDBConn = null;
 			this.grdDatabase.SelectionToolbarVisible = false;
-			this.grdDatabase.SQLConn = (SqlConnection) null;
+			this.grdDatabase.SQLConn = null;
 			this.grdDatabase.Title = "";
 			this.grdDatabase.Title2 = "";
 			this.grdDatabase.Title3 = "";
@@ -652,10 +649,10 @@ namespace FuzzyDupes
 			this.GRDDupes.IniFilename = null;
 			this.GRDDupes.MaxRecords = 0;
 			this.GRDDupes.MaxRecordsVisible = false;
-			this.GRDDupes.ODBCConn = (OdbcConnection) null;
-			this.GRDDupes.OLEDBConn = (OleDbConnection) null;
+			this.GRDDupes.ODBCConn = null;
+			this.GRDDupes.OLEDBConn = null;
 			this.GRDDupes.SelectionToolbarVisible = false;
-			this.GRDDupes.SQLConn = (SqlConnection) null;
+			this.GRDDupes.SQLConn = null;
 			this.GRDDupes.Title = "";
 			this.GRDDupes.Title2 = "";
 			this.GRDDupes.Title3 = "";
@@ -687,10 +684,10 @@ namespace FuzzyDupes
 			this.grdDeleteList.IniFilename = null;
 			this.grdDeleteList.MaxRecords = 0;
 			this.grdDeleteList.MaxRecordsVisible = false;
-			this.grdDeleteList.ODBCConn = (OdbcConnection) null;
-			this.grdDeleteList.OLEDBConn = (OleDbConnection) null;
+			this.grdDeleteList.ODBCConn = null;
+			this.grdDeleteList.OLEDBConn = null;
 			this.grdDeleteList.SelectionToolbarVisible = false;
-			this.grdDeleteList.SQLConn = (SqlConnection) null;
+			this.grdDeleteList.SQLConn = null;
 			this.grdDeleteList.Title = "";
 			this.grdDeleteList.Title2 = "";
 			this.grdDeleteList.Title3 = "";
