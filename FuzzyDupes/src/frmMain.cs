@@ -2276,9 +2276,7 @@ namespace FuzzyDupes
 		/// list. Any other index returns null, and callers then do nothing.
 		/// </summary>
 		private KSGridMain CurrentGrid() {
-			int i = 0;
-			i = tabMain.SelectedIndex;
-			switch (i) {
+			switch (tabMain.SelectedIndex) {
 				case 0:
 					return grdDatabase;
 				case 1:
@@ -2296,13 +2294,10 @@ namespace FuzzyDupes
 
 		private void MainMenu_CommandClick(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
 		{
-			string path = null;
-
 			// Recent-file entries all share the key "MRU". The file path is stored in the tag.
 			switch (e.Command.Key) {
 				case "MRU":
-					path = e.Command.TagString;
-					OpenProject(path);
+					OpenProject(e.Command.TagString);
 					break;
 			}
 
@@ -2543,9 +2538,7 @@ namespace FuzzyDupes
 			mnuPositiveMatch.Enabled = modGlobal.JanusBool(false);
 
 
-			int i = tabMain.SelectedIndex;
-
-			switch (i) {
+			switch (tabMain.SelectedIndex) {
 				case 0:
 					mnuRequeryDatabase.Enabled = modGlobal.JanusBool(bIsOpen);
 					break;
@@ -2638,8 +2631,7 @@ namespace FuzzyDupes
 		}
 
 		public void UpdateProgramStatus() {
-			ProgramStates i = ProgramState;
-			switch (i) {
+			switch (ProgramState) {
 				case ProgramStates.Uninitialized:
 					// Page indices 1 and 2 are the result tabs. Page 0, the table, is never
 					// hidden.
@@ -2860,7 +2852,6 @@ namespace FuzzyDupes
 				return;
 			}
 
-			string FieldName = frm.cboFields.Text;
 			SortColumn = frm.cboFields.SelectedIndex;
 
 			if (frm.radKeepLastRecord.Checked) {
