@@ -3298,8 +3298,8 @@ namespace FuzzyDupes
 			}
 
 			//Optionen holen
-			double Threshold = 90;
-			double ClusterThreshold = 2.0/3.0;
+			double Threshold = clsProject.DefaultThreshold;
+			double ClusterThreshold = clsProject.DefaultClusterThreshold;
 			var DupeSearchOption = VALSANO.FuzzyDupesNet.DupeReturnResults.DeleteList;
 
 			var frm = new frmDupeSearchOptions();
