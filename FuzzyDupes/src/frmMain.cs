@@ -3076,7 +3076,7 @@ namespace FuzzyDupes
 				modGlobal.Project.ProgressChange += Project_ProgressChange;
 				// Returns the number of records deleted. The difference to count is reported as
 				// the number of errors.
-				int iErr = modGlobal.Project.DeleteRecords(grdDeleteList.DS.Tables[0]);
+				int iDeleted = modGlobal.Project.DeleteRecords(grdDeleteList.DS.Tables[0]);
 				ShowStatus();
 				modGlobal.Project.ProgressChange -= Project_ProgressChange;
 				ShowStatus();
@@ -3086,10 +3086,10 @@ namespace FuzzyDupes
 				EnableControls();
 
 				string msg = "";
-				msg = Resources.NRecordsDeleted.Replace("%1", iErr.ToString());
+				msg = Resources.NRecordsDeleted.Replace("%1", iDeleted.ToString());
 
 				int deleteErrors = 0;
-				deleteErrors = count - iErr;
+				deleteErrors = count - iDeleted;
 				if (deleteErrors > 0) {
 					msg = msg + "\r\n" + Resources.NRecordsDeletedErrors.Replace("%1", deleteErrors.ToString());
 				}
@@ -4005,7 +4005,7 @@ namespace FuzzyDupes
 					return;
 				}
 
-				int iErr = 0;
+				int iDeleted = 0;
 				ShowProgress(0);
 				int LastProgress = 0;
 				int ThisProgress = 0;
@@ -4021,10 +4021,10 @@ namespace FuzzyDupes
 
 					try {
 						if (EB.DeleteRecord(id)) {
-							// Despite its name, iErr counts successful deletes, and that count is
-							// what the final message reports. A failed row is not counted; the
-							// message reports it among the records that could not be deleted.
-							iErr = iErr + 1;
+							// iDeleted counts successful deletes, and that count is what the
+							// final message reports. A failed row is not counted; the message
+							// reports it among the records that could not be deleted.
+							iDeleted = iDeleted + 1;
 							CRow.Delete();
 						}
 					} catch (Exception) {
@@ -4052,9 +4052,9 @@ namespace FuzzyDupes
 
 				ShowStatus();
 
-				string msg = Resources.NRecordsDeleted.Replace("%1", iErr.ToString());
-				if (i2 - iErr > 0) {
-					msg = msg + "\r\n" + Resources.NRecordsDeletedErrors.Replace("%1", (i2 - iErr).ToString());
+				string msg = Resources.NRecordsDeleted.Replace("%1", iDeleted.ToString());
+				if (i2 - iDeleted > 0) {
+					msg = msg + "\r\n" + Resources.NRecordsDeletedErrors.Replace("%1", (i2 - iDeleted).ToString());
 				}
 				modGlobal.InfoMsgBox(msg);
 			}
