@@ -3725,31 +3725,31 @@ namespace FuzzyDupes
 			var MergeResult = VALSANO.FuzzyDupesNet.MergeReturnResults.MergeNew;
 
 			//FuzzyMerge-Options-Dialog anzeigen
-			var frmMatch = new frmFuzzyMergeOptions();
-			VisualStyleManager1.AddControl(frmMatch, true);
+			var frmMerge = new frmFuzzyMergeOptions();
+			VisualStyleManager1.AddControl(frmMerge, true);
 
-			frmMatch.radMergeNew.Checked = true;
-			frmMatch.ucThresholds1.Threshold = Threshold;
-			frmMatch.ucThresholds1.ClusterThreshold = ClusterThreshold;
+			frmMerge.radMergeNew.Checked = true;
+			frmMerge.ucThresholds1.Threshold = Threshold;
+			frmMerge.ucThresholds1.ClusterThreshold = ClusterThreshold;
 
-			frmMatch.ShowDialog(this);
-			bOK = frmMatch.bOK;
+			frmMerge.ShowDialog(this);
+			bOK = frmMerge.bOK;
 			if (bOK) {
-				Threshold = frmMatch.ucThresholds1.Threshold;
-				ClusterThreshold = frmMatch.ucThresholds1.ClusterThreshold;
-				if (frmMatch.radMergeDupes.Checked) {
+				Threshold = frmMerge.ucThresholds1.Threshold;
+				ClusterThreshold = frmMerge.ucThresholds1.ClusterThreshold;
+				if (frmMerge.radMergeDupes.Checked) {
 					MergeResult = VALSANO.FuzzyDupesNet.MergeReturnResults.MergeDupes;
-				} else if (frmMatch.radMergeNew.Checked) {
+				} else if (frmMerge.radMergeNew.Checked) {
 					MergeResult = VALSANO.FuzzyDupesNet.MergeReturnResults.MergeNew;
-				} else if (frmMatch.radMergeClean.Checked) {
+				} else if (frmMerge.radMergeClean.Checked) {
 					MergeResult = VALSANO.FuzzyDupesNet.MergeReturnResults.MergeDupesClean;
 				} else {
 					MergeResult = VALSANO.FuzzyDupesNet.MergeReturnResults.MergeImportOnly;
 				}
 			}
 
-			frmMatch.Dispose();
-			frmMatch = null;
+			frmMerge.Dispose();
+			frmMerge = null;
 			if (!bOK) {
 				return;
 			}
