@@ -57,7 +57,7 @@ namespace FuzzyDupes
         public void SaveMRUFileList()
         {
             int i;
-            int n, nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 2 - MRUCount;
+            int n, nPos = pMenu.Commands[0].Commands.Count - 2 - MRUCount;
 
             n = 0;
 
@@ -66,7 +66,7 @@ namespace FuzzyDupes
             for (i = nPos; i < nPos + MRUCount ; i++)
             {
                 n++;
-                modGlobal.SaveMySetting("MRU" + Strings.LeadingZero(n.ToString(), 2), ((UICommand)pMenu.Commands[0]).Commands[i].TagString);
+                modGlobal.SaveMySetting("MRU" + Strings.LeadingZero(n.ToString(), 2), pMenu.Commands[0].Commands[i].TagString);
             }
 
         }
@@ -77,20 +77,20 @@ namespace FuzzyDupes
 
             if (MRUCount > 0)
             {
-                if (!((UICommand)pMenu.Commands[0]).Commands.Contains("MRUSeparator"))
+                if (!pMenu.Commands[0].Commands.Contains("MRUSeparator"))
                 {
                     pCmd = new UICommand("MRUSeparator", "", CommandType.Separator);
                     // This inserts above the final item, so the separator becomes the
                     // second-to-last item that every index calculation here subtracts.
-                    nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 1;
-                    ((UICommand)pMenu.Commands[0]).Commands.Insert(nPos, pCmd);
+                    nPos = pMenu.Commands[0].Commands.Count - 1;
+                    pMenu.Commands[0].Commands.Insert(nPos, pCmd);
                 }
             }
             else
             {
-                if (((UICommand)pMenu.Commands[0]).Commands.Contains("MRUSeparator"))
+                if (pMenu.Commands[0].Commands.Contains("MRUSeparator"))
                 {
-                    ((UICommand)pMenu.Commands[0]).Commands.Remove(((UICommand)pMenu.Commands[0]).Commands["MRUSeparator"]);
+                    pMenu.Commands[0].Commands.Remove(pMenu.Commands[0].Commands["MRUSeparator"]);
                 }
             }
 
@@ -102,12 +102,12 @@ namespace FuzzyDupes
             UICommand pCmd;
             string strTemp;
 
-            nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 2 - MRUCount;
+            nPos = pMenu.Commands[0].Commands.Count - 2 - MRUCount;
             n = 0;
             for (i = nPos; i < nPos + MRUCount; i++)
             {
                 n++;
-                pCmd = ((UICommand)pMenu.Commands[0]).Commands[i];
+                pCmd = pMenu.Commands[0].Commands[i];
                 strTemp = pCmd.Text;
                 // Everything up to the first space is replaced. For example, the third entry "&7
                 // C:\a.mdb" becomes "&3 C:\a.mdb".
@@ -135,12 +135,12 @@ namespace FuzzyDupes
                 {
                     // A single entry is already on top, so nothing is moved or saved.
                     if (MRUCount == 1) return;
-                    pCmd = ((UICommand)pMenu.Commands[0]).Commands[nPos];
-                    ((UICommand)pMenu.Commands[0]).Commands.Remove(pCmd);
+                    pCmd = pMenu.Commands[0].Commands[nPos];
+                    pMenu.Commands[0].Commands.Remove(pCmd);
                     // MRUCount is lowered while the entry is out of the menu, so the insert index
                     // lands at the top of the remaining block.
                     MRUCount = MRUCount - 1;
-                    ((UICommand)pMenu.Commands[0]).Commands.Insert(((UICommand)pMenu.Commands[0]).Commands.Count - 2 - MRUCount, pCmd);
+                    pMenu.Commands[0].Commands.Insert(pMenu.Commands[0].Commands.Count - 2 - MRUCount, pCmd);
                     MRUCount = MRUCount + 1;
                     ReorderMnemomics();
                     if (bSaveList)
@@ -156,20 +156,20 @@ namespace FuzzyDupes
             pCmd.TagString = NewItem;
             if (Order == MRUOrder.Ascending )
             {
-                nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 2;
+                nPos = pMenu.Commands[0].Commands.Count - 2;
             }
             else
             {
                 // MRUCount is already incremented here, so the + 1 gives the top of the existing
                 // block, and the newest entry goes first.
-                nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 2 - MRUCount + 1;
+                nPos = pMenu.Commands[0].Commands.Count - 2 - MRUCount + 1;
             }
-            ((UICommand)pMenu.Commands[0]).Commands.Insert(nPos, pCmd);
+            pMenu.Commands[0].Commands.Insert(nPos, pCmd);
             if (MRUCount > MaxMRU)
             {
                 // This is the bottom MRU entry, just above the separator.
-                nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 3;
-                ((UICommand)pMenu.Commands[0]).Commands.RemoveAt(nPos);
+                nPos = pMenu.Commands[0].Commands.Count - 3;
+                pMenu.Commands[0].Commands.RemoveAt(nPos);
                 MRUCount = MRUCount - 1; ;
             }
             if (bSaveList)
@@ -186,10 +186,10 @@ namespace FuzzyDupes
 			NewItem = NewItem.ToUpper();
 			// The returned value is an absolute index in the submenu, or -1 when no match is
 			// found.
-			nPos = ((UICommand)pMenu.Commands[0]).Commands.Count - 2 - MRUCount;
+			nPos = pMenu.Commands[0].Commands.Count - 2 - MRUCount;
 			for (i = nPos; i < nPos + MRUCount; i++)
 			{
-				if (((UICommand)pMenu.Commands[0]).Commands[i].TagString.ToUpper() == NewItem)
+				if (pMenu.Commands[0].Commands[i].TagString.ToUpper() == NewItem)
 				{
 					return i;
 				}
