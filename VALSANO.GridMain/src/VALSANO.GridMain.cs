@@ -49,8 +49,7 @@ public class clsGridRowEnumerator {
     /// </summary>
     public int RecordCount {
         get {
-            int funcResult = pRecordCount;
-            return funcResult;
+            return pRecordCount;
         }
     }
 
@@ -344,8 +343,7 @@ public class frmGridSearchDlg : KS.VisualStyles.VistaWindow {
 
     public bool CaseSensitive {
         get {
-            bool funcResult = chkOptCaseSensitive.Checked;
-            return funcResult;
+            return chkOptCaseSensitive.Checked;
         }
         set {
             chkOptCaseSensitive.Checked = value;
@@ -467,15 +465,13 @@ public class frmGridSearchDlg : KS.VisualStyles.VistaWindow {
     }
 
     private bool IsValid() {
-        bool funcResult = false;
         // Only an empty string is rejected. Text made of spaces passes.
         if (txtSearch.Text == "") {
             modGlobal.ErrMsgBox(Properties.Resources.GRDSearch1, DialogTitle);
             txtSearch.Focus();
-            return funcResult;
+            return false;
         }
-        funcResult = true;
-        return funcResult;
+        return true;
     }
 
     /// <summary>
