@@ -144,8 +144,7 @@ namespace VALSANO.Wab
         return System.DBNull.Value;
       else
       {
-        System.Char[] C = new Char[0];
-        return S.TrimEnd(C);
+        return S.TrimEnd(new Char[0]);
       }
     }
 
@@ -250,36 +249,27 @@ namespace VALSANO.Wab
     /// </summary>
     public object GetField(uint PropertyTag)
     {
-      Object Result = null;
-      
       if(m_MapiInitialized == false)
-        return Result;
+        return null;
 
-      Result = m_wab->GetProperty(PropertyTag);
-      return Result;
+      return m_wab->GetProperty(PropertyTag);
     }
 
     public object GetField(wabFields PropertyTag)
     {
-      Object Result = null;
-
       if(m_MapiInitialized == false)
-        return Result;
+        return null;
 
-      Result = m_wab->GetProperty((uint)PropertyTag);
-      return Result;
+      return m_wab->GetProperty((uint)PropertyTag);
     }
     
     public object GetFieldEx(int PropType, int PropID)
     {
-      Object Result = null;
-
       if(m_MapiInitialized == false)
-        return Result;
+        return null;
 
       // PropID 0x3001 and PropType 0x001f give 0x3001001f, the same tag as wabf_Name_DisplayName.
-      Result = m_wab->GetProperty((uint)(PropID << 16 | PropType));
-      return Result;
+      return m_wab->GetProperty((uint)(PropID << 16 | PropType));
     }
 
     /// <summary>

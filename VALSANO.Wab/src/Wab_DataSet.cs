@@ -210,8 +210,7 @@ namespace VALSANO.Wab
     #region Debug
     public string DumpWab()
     {
-      String Result = m_wab->DumpWab();
-      return Result;
+      return m_wab->DumpWab();
     }
     #endregion
   }
