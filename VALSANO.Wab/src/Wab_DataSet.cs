@@ -68,7 +68,7 @@ namespace VALSANO.Wab
       // Rewinds to the first row so repeated calls read the whole book rather than continuing from
       // the last position.
       if(m_MapiInitialized)
-        m_wab->Seek(0, 0);
+        m_wab->Seek(0, (short)wabSeekOptions.Seek_From_Beginning);
       // this is to get an accurate account of the row were processing.
       int i = 0;
       
