@@ -2813,7 +2813,7 @@ namespace VALSANO.UniversalDB
 			{
 				modGlobal.CursorWait();
 				RaiseEventShowStatus(Properties.Resources.Import7, true);
-				// The stand-in's recordset holds its rows in a DataTable, which joins the DataSet
+				// The ADODB recordset holds its rows in a DataTable, which joins the DataSet
 				// under the table's name.
 				Recordset.Table.TableName = this.pTablename;
 				DS.Tables.Add(Recordset.Table);

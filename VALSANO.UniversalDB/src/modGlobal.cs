@@ -36,7 +36,7 @@ namespace VALSANO.UniversalDB
 		}
 
 		/// <summary>
-		/// Gibt ein COM-Objekt frei; die Stand-ins sind keine COM-Objekte
+		/// Gibt ein COM-Objekt frei; ein Objekt, das kein COM-Objekt ist, bleibt unberührt
 		/// </summary>
 		static public void ReleaseComObject(object o)
 		{
