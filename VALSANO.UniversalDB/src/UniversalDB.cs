@@ -1357,27 +1357,27 @@ namespace VALSANO.UniversalDB
 			}
 						
 			//Prüfe
-			bool bDialogNecessary = true;
+			bool bSkipDialog = true;
 
-			if (Server == "") bDialogNecessary = false;
-			if (Database == "") bDialogNecessary = false;
-			// The dialog only opens while bDialogNecessary is false, so each check that clears the
+			if (Server == "") bSkipDialog = false;
+			if (Database == "") bSkipDialog = false;
+			// The dialog only opens while bSkipDialog is false, so each check that clears the
 			// flag forces the connect dialog to open.
-			if ((!bWinSecurity) && (UserID == "") || (Password == null)) bDialogNecessary = false;
+			if ((!bWinSecurity) && (UserID == "") || (Password == null)) bSkipDialog = false;
 			// On a reopen with stored params and Windows security, the stored values are used
 			// directly and the connect dialog is skipped.
 			if (Params != null)
 			{
 				if (bWinSecurity)
 				{
-					bDialogNecessary = true;
+					bSkipDialog = true;
 				}
 			}
 
 			//Dialog öffnen
 			while (true)
 			{
-				if(!bDialogNecessary)
+				if(!bSkipDialog)
 				{
 					frmSQLServerConnect Dlg;
 					Dlg = new frmSQLServerConnect();			
@@ -1438,7 +1438,7 @@ namespace VALSANO.UniversalDB
 					RaiseEventShowStatus("", false);
 					// After a failed login, the loop shows the dialog again with the password
 					// cleared, until the login works or the user cancels.
-					bDialogNecessary = false;
+					bSkipDialog = false;
 					continue;
 				}
 				break;
