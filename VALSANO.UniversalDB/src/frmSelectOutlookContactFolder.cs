@@ -27,8 +27,6 @@ namespace VALSANO.UniversalDB
         private DataSet pDS;
         private List<string> pFoldersColl;
 
-        private Constants Constants;
-
 
         // Cancel operation
         private bool bCancel;
@@ -41,7 +39,6 @@ namespace VALSANO.UniversalDB
         private int m_RecordCount;
         private int m_CurrentRecord;
         private int m_MaxRows;
-        private int OldPercentDone;
 
         private ProgressChangeEventHandler ProgressChangeEvent;
 
@@ -100,7 +97,6 @@ namespace VALSANO.UniversalDB
         {
             pFoldersColl = new List<string>();
             InitializeComponent();
-            Constants = new Constants();
         }
 
         private void frmSelectOutlookContactFolder_Load(object sender, EventArgs e)
@@ -356,13 +352,11 @@ namespace VALSANO.UniversalDB
             {
             }
 
-            TreeNode nodFirstNode = null;
             if (TV.GetNodeCount(false) > 0)
             {
                 foreach (TreeNode n in TV.Nodes)
                 {
-                    nodFirstNode = n;
-                    nodFirstNode.ExpandAll();
+                    n.ExpandAll();
                 }
             }
 
@@ -980,7 +974,6 @@ namespace VALSANO.UniversalDB
             // The count is taken before the walk and used only as the progress divisor.
             m_RecordCount = GetContactCount();
             m_CurrentRecord = 0;
-            OldPercentDone = 0;
             bCancel = false;
             bCancelMaxRecords = false;
             DataTable DT = new DataTable("Outlook Contacts");
