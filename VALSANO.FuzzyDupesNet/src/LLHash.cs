@@ -13,10 +13,10 @@ namespace VALSANO.FuzzyDupesNet
         // Starting capacity of each ID list.
         private Int32 listSize;
 
-        public LLHash(Int32 size, Int32 x)
+        public LLHash(Int32 size, Int32 listSize)
         {
             this.table = new Dictionary<String, IntArray>(Math.Min(Math.Max(size, 16), 1 << 16), StringComparer.Ordinal);
-            this.listSize = Math.Max(x, 1);
+            this.listSize = Math.Max(listSize, 1);
         }
 
         public void Add(String key, Int32 id)
