@@ -85,7 +85,7 @@ namespace VALSANO.FuzzyDupesNet
                     char next;
                     if(i + 1 < name.Length)
                     {
-                        next = (char)p[i+1];
+                        next = p[i+1];
                     }
                     else
                     {

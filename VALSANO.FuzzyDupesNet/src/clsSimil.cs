@@ -84,7 +84,7 @@ namespace VALSANO.FuzzyDupesNet
 
             // Passing ss with len 0 makes ksimil search the whole strings for the first common
             // substring.
-            ksimil(S1, S2, ref ss, (double)1, 0);
+            ksimil(S1, S2, ref ss, 1, 0);
  
 			return (tcnt / tlen) * 100.0D;
 		}
