@@ -152,7 +152,7 @@ namespace FuzzyDupes.Tests
             string file = Path.GetTempFileName();
             try
             {
-                NR.SafeFormats(file);
+                NR.SaveFormats(file);
                 var loaded = new NormalizationRules();
                 loaded.LoadFormats(file);
 

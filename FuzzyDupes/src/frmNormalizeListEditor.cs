@@ -258,8 +258,8 @@ namespace FuzzyDupes
 		{
 			grdFormats.Update();
 			grdRules.Update();
-			SafeChanges(OldFormGUID);
-			if (!SafeFormats(DefaultFilename()))
+			SaveChanges(OldFormGUID);
+			if (!SaveFormats(DefaultFilename()))
 				return;
 			bOK = true;
 			this.Close();
@@ -276,13 +276,13 @@ namespace FuzzyDupes
 		/// <summary>
 		/// Returns false after showing the error when saving fails.
 		/// </summary>
-		public bool SafeFormats(string Filename)
+		public bool SaveFormats(string Filename)
 		{
 			modGlobal.CursorWait();
 			try
 			{
 				NR.DS = DS;
-				NR.SafeFormats(Filename);
+				NR.SaveFormats(Filename);
 
 			}
 			catch (Exception ex)
@@ -329,7 +329,7 @@ namespace FuzzyDupes
 		/// or written. It returns false when no set is tracked or the row is gone, for example after
 		/// a delete. Empty values are stored through ConvertNull.
 		/// </summary>
-		private bool SafeChanges(string GUID)
+		private bool SaveChanges(string GUID)
 		{
 			if (GUID == "")
 				return false;
@@ -421,7 +421,7 @@ namespace FuzzyDupes
 		private void grdFormats_SelectionChanged(System.Object sender, System.EventArgs e)
 		{
 			if (OldFormGUID != "")
-				SafeChanges(OldFormGUID);
+				SaveChanges(OldFormGUID);
 			cmdFormatEdit.Enabled = CurrentCanEdit();
 			cmdFormatDelete.Enabled = CurrentCanDelete();
 			cmdFormatEdit.Enabled = CurrentCanDelete();

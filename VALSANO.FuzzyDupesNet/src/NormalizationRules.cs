@@ -71,7 +71,7 @@ namespace VALSANO.FuzzyDupesNet
 
         //' Save the formats as XML for sharing between users and reloading the next time
         //' the normalization engine is started
-        public void SafeFormats(string Filename)
+        public void SaveFormats(string Filename)
         {
             try
             {
