@@ -127,8 +127,7 @@ namespace FuzzyDupes
             if (pProject == null) return false;
             if (Conn == null) return false;
 
-            string DBMSName = "";
-            DBMSName = GetDatalinkDBMSName(Conn);
+            string DBMSName = GetDatalinkDBMSName(Conn);
 
             string SafeID = "";
             string SafeTable = "";
@@ -182,8 +181,7 @@ namespace FuzzyDupes
                     break;
             }
 
-            string SQ = "";
-            SQ = "delete from " + SafeTable + " WHERE " + SafeID + "=";
+            string SQ = "delete from " + SafeTable + " WHERE " + SafeID + "=";
             string strSQLWHERE = "";
             // String keys are enclosed in single quotes with embedded quotes doubled, so O'Neil
             // becomes 'O''Neil'. Other types go in through ToString().

@@ -3085,11 +3085,9 @@ namespace FuzzyDupes
 				ProgramState2 = ProgramStates.AfterDeletePhysical;
 				EnableControls();
 
-				string msg = "";
-				msg = Resources.NRecordsDeleted.Replace("%1", iDeleted.ToString());
+				string msg = Resources.NRecordsDeleted.Replace("%1", iDeleted.ToString());
 
-				int deleteErrors = 0;
-				deleteErrors = count - iDeleted;
+				int deleteErrors = count - iDeleted;
 				if (deleteErrors > 0) {
 					msg = msg + "\r\n" + Resources.NRecordsDeletedErrors.Replace("%1", deleteErrors.ToString());
 				}
