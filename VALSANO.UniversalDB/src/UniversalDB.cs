@@ -2022,8 +2022,7 @@ namespace VALSANO.UniversalDB
 			try
 			{
 				//Reader erstellen
-				clsWabReader Reader = null;
-				Reader =  new clsWabReader();
+				clsWabReader Reader = new clsWabReader();
 
 				//Einle3sen
 				RaiseEventShowStatus(Properties.Resources.Import7, true);
@@ -2405,8 +2404,7 @@ namespace VALSANO.UniversalDB
 				Dlg = new frmSelectTable();
 				if (VisualStyleManager1!=null) VisualStyleManager1.AddControl(Dlg, true);
 
-				string pDBMSName = "";
-				pDBMSName = this.GetDatalinkDBMSName(R);
+				string pDBMSName = this.GetDatalinkDBMSName(R);
 
 				//Liste mit Tabellen/Ansichten
 				while(!pSchema.EOF)
@@ -2454,8 +2452,7 @@ namespace VALSANO.UniversalDB
 						{
 						// Empty parts are skipped when the dotted display name is built, e.g.
 						// "cat.dbo.t" or just "t".
-						string Fullname = "";
-						Fullname = TableCatalog;
+						string Fullname = TableCatalog;
 						if(TableSchema != "")
 						{
 							if(Fullname != "") Fullname = Fullname + ".";
@@ -2594,8 +2591,7 @@ namespace VALSANO.UniversalDB
 			ADODB.Connection R = this.OpenDatalinkConnection(Params);
 			if (R==null) return false;
 
-			string pDBMSName = "";
-			pDBMSName = this.GetDatalinkDBMSName(R);
+			string pDBMSName = this.GetDatalinkDBMSName(R);
 
 			ADODB.Recordset Recordset = null;
 			//commandstring bauen	
@@ -2813,7 +2809,7 @@ namespace VALSANO.UniversalDB
 			{
 				modGlobal.CursorWait();
 				RaiseEventShowStatus(Properties.Resources.Import7, true);
-				// The ADODB recordset holds its rows in a DataTable, which joins the DataSet
+				// The recordset holds its rows in a DataTable, which joins the DataSet
 				// under the table's name.
 				Recordset.Table.TableName = this.pTablename;
 				DS.Tables.Add(Recordset.Table);
